@@ -106,7 +106,7 @@ public class KrajIgreEkran : MonoBehaviour {
 		//submitaj scor
 		int uSubmit = score;
 		if (GameObject.Find("Komunikacija") != null) {
-			GameObject.Find("Komunikacija").SendMessage("ScoreZaMajmune", uSubmit);
+			GameObject.Find("Komunikacija").SendMessage("ScoreZaCatchTheCake", uSubmit);
 		}
 	}
 
@@ -193,7 +193,7 @@ public class KrajIgreEkran : MonoBehaviour {
 
 	IEnumerator PustiReklame(){
 		if(GameObject.Find("Komunikacija") != null){
-			GameObject.Find("Komunikacija").SendMessage("Reklame", "mini_game_" + Application.loadedLevelName);
+			GameObject.Find("Komunikacija").SendMessage("PrikaziInterstitalReklamu", "mini_game_" + Application.loadedLevelName);
 		}
 		yield return new WaitForSeconds(0.1f);
 	}

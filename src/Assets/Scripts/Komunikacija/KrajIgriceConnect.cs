@@ -129,7 +129,7 @@ public class KrajIgriceConnect : MonoBehaviour
 		else 
 		{
 			if (Constants.brojacPartijaMiniGames % 2 == 0) {	
-				StartCoroutine ("PustiReklame");
+				PustiReklame ();
 			}
 		}
 	}
@@ -270,6 +270,13 @@ public class KrajIgriceConnect : MonoBehaviour
 	public void SkloniNativeAdConnect()
 	{
 		nativeAdCeo.SetActive(false);
+	}
+
+	public void OdgledaoVideoConncet()
+	{
+		int koini = ((LevelManager)LevelManager.THIS).CoinsWon;
+		PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + koini);
+		brojKoina.text = "+ " + (koini * 2).ToString ();
 	}
 
 	string pom = string.Empty;

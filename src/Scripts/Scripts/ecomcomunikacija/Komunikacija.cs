@@ -791,6 +791,14 @@ public class Komunikacija : MonoBehaviour {
 
             LogujFlurryDogadjaj("rw_mini_games_clashofpets_done");
         }
+        else if (Application.loadedLevel == 9)
+        { //Tower
+            if (GameObject.Find("TowerHolder") != null)
+            {
+                GameObject.Find("TowerHolder").SendMessage("OdgledaoVideoTower");
+            }
+            LogujFlurryDogadjaj("rw_mini_games_tower_done");
+        }
         else if (Application.loadedLevel == 11)
         { //Catch the Cake 
 

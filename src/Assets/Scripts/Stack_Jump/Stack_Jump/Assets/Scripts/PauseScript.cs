@@ -31,6 +31,9 @@ public class PauseScript : MonoBehaviour {
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "8.TapTheColor") {
 			GameObject.Find ("HolderTapTheColor").SendMessage ("Odpauziraj");
 		}
+		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "10.Tower") {
+			GameObject.Find ("TowerHolder").SendMessage ("PaliGasiPauzu", false);
+		}
     }
 	
 	// Update is called once per frame

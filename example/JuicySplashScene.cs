@@ -1,0 +1,101 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    // Build index 4: Juicy Splash. The match-3 play is not in the files; its end screen is "MenuFailed".
+    static partial void JuicySplash()
+    {
+        Camera camera = Obj("Main Camera").AddComponent<Camera>();
+        AudioSource click = Add<AudioSource>("KlikZvuk");
+        GameObject loader = MiniA.Loader();
+        Add<LevelManager>("LevelManager");
+
+        MiniA.EndParts end = MiniA.EndScreen("MenuFailed", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
+        KrajIgriceConnect kraj = end.screen.AddComponent<KrajIgriceConnect>();
+        kraj.smashCamera = camera;
+        kraj.KlikZvuk = click;
+        kraj.KojaIgrica = 3;
+        kraj.loader = loader;
+        kraj.brojKoina = end.coins;
+        kraj.score = end.score;
+        kraj.highScore = end.highScore;
+        kraj.panelTransform = end.panel;
+        kraj.nativeAdCeo = end.nativeAd;
+        kraj.callToActionTXT = end.callToAction;
+        kraj.titleTXT = end.title;
+        kraj.descriptionTXT = end.description;
+        kraj.ikonica = end.icon;
+        kraj.crossPromoCeo = end.crossPromo;
+        kraj.games = end.games;
+    }
+
+    // What the mini-game scenes of builds 4 to 7 share: the loader back to the main scene, the end screen layout, the sound button.
+    static class MiniA
+    {
+        public class EndParts
+        {
+            public GameObject screen, nativeAd, crossPromo;
+            public GameObject[] games = new GameObject[4];
+            public Text coins, score, highScore, title, callToAction, description;
+            public Image icon;
+            public RectTransform panel;
+        }
+
+        public static GameObject Loader()
+        {
+            GameObject loader = Obj("loader", null, 0, 0, false);
+            loader.AddComponent<Loader>();
+            return loader;
+        }
+
+        // An end screen (inactive): coins, score, high score, its buttons in a row at y -6, native ad or cross-promo at y -8.
+        public static EndParts EndScreen(string name, string nativeButton, string adChoiceButton, params string[] more)
+        {
+            EndParts end = new EndParts();
+            end.screen = Obj(name, null, 0, 0, false);
+            end.coins = Label("brojKoina", end.screen);
+            end.score = Label("score", end.screen);
+            end.highScore = Label("highScore", end.screen);
+            end.panel = Obj("Panel", end.screen).AddComponent<RectTransform>();
+            string[] buttons = { "LeaderboardDugme", "RestartDugme", "QuitDugme", "ReturnToMenuButton" };
+            for (int i = 0; i < buttons.Length; i++) Button(buttons[i], end.screen, -6 + 2 * i, -6);
+            for (int i = 0; i < more.Length; i++) Button(more[i], end.screen, 2 + 2 * i, -6);
+
+            end.nativeAd = Obj("NativeAd", end.screen);
+            end.title = Label("titleTXT", end.nativeAd);
+            end.callToAction = Label("callToActionTXT", end.nativeAd);
+            end.description = Label("descriptionTXT", end.nativeAd);
+            end.icon = Add<Image>("ikonica", end.nativeAd);
+            Button(nativeButton, end.nativeAd, -6, -8);
+            Button(adChoiceButton, end.nativeAd, -4, -8);
+
+            end.crossPromo = Obj("CrossPromo", end.screen);
+            string[] promo = { "emmaDugme", "mashaDugme", "oscarDugme", "ladyDogDugme" };
+            for (int i = 0; i < promo.Length; i++)
+            {
+                end.games[i] = Obj("CrossPromoGame" + i, end.crossPromo);
+                Button(promo[i], end.games[i], 2 * i, -8);
+            }
+            return end;
+        }
+
+        public static GameObject SoundButton(GameObject parent, float x, float y)
+        {
+            GameObject button = Button("SoundOnOffDugme", parent, x, y);
+            MiniGamesSoundButton sound = button.AddComponent<MiniGamesSoundButton>();
+            sound.ikonicaZvukOn = Obj("ZvukOn", button, x, y);
+            sound.ikonicaZvukOff = Obj("ZvukOff", button, x, y);
+            return button;
+        }
+
+        // A pause screen's buttons in a row at y 4.
+        public static void PauseButtons(GameObject parent)
+        {
+            Button("ResumeDugme", parent, -6, 4);
+            Button("RestartDugme", parent, -4, 4);
+            Button("ExitDugme", parent, -2, 4);
+            SoundButton(parent, 2, 4);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+[System.Serializable]
+public class LevelElement
+{
+	public TypeOfDressElement typeOfElement;
+	public int nameOfElementIndex;
+	public int level;
+}

@@ -1,0 +1,5 @@
+public enum TypeOfDressElement
+{
+	Hrana,
+	Odeca
+}

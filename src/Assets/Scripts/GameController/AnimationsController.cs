@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AnimationsController : MonoBehaviour
+{
+    public Animator     petAnimator;
+
+    public void AfterLevelUp()
+    {
+        petAnimator.SetTrigger("afterLevelUp");
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UIEvents : MonoBehaviour
+{
+    public void ResumeGameButtonEvent()
+    {
+        GameManager.isRunning = true;
+    }
+}
