@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -50,8 +52,22 @@ public static class Game
     {
         GameObject target = GameObject.Find(word[1]);
         if (target == null) { Console.WriteLine("no active object " + word[1]); return; }
-        if (word.Length > 3) target.SendMessage(word[2], word[3]);
+        if (word.Length > 3) target.SendMessage(word[2], Argument(target, word[2], word[3]));
         else target.SendMessage(word[2]);
+    }
+
+    // As a UI button's OnClick gives it, the text arrives as the receiver's parameter: a number, a bool or an enum.
+    static object Argument(GameObject target, string method, string text)
+    {
+        foreach (Type type in typeof(Komunikacija).Assembly.GetTypes().Where(typeof(MonoBehaviour).IsAssignableFrom))
+        {
+            MethodInfo receiver = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(m => m.Name == method && m.GetParameters().Length == 1);
+            if (receiver == null || typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(target, null) == null) continue;
+            Type wanted = receiver.GetParameters()[0].ParameterType;
+            return wanted.IsEnum ? Enum.Parse(wanted, text) : Convert.ChangeType(text, wanted, CultureInfo.InvariantCulture);
+        }
+        return text;
     }
 
     static void Show()

@@ -92,6 +92,7 @@ public static partial class Scenes
             food.foodButtons = new[] { Obj("BuyFood", food.gameObject, 0, 0, i != 0), Obj("VideoFood", food.gameObject, 0, 0, i == 0), Obj("LockedFood", food.gameObject, 0, 0, false) };
             food.prices = Label("FoodPrice", food.foodButtons[0], (20 + 10 * i).ToString());
             food.lockedFoodPrices = Label("LockedFoodPrice", food.foodButtons[2], (20 + 10 * i).ToString());
+            fridge.foodButtons[i] = food;
         }
 
         LevelController level = Add<LevelController>("LevelController");

@@ -179,6 +179,66 @@ public class BridgeTests : GameTest
         Assert.Equal(volumeAfter, AudioListener.volume);
     }
 
+    static GameObject Open(string name)
+    {
+        GameObject screen = Host.Objects().Find(o => o.name == name);
+        screen.SetActive(true);
+        return screen;
+    }
+
+    [Theory]
+    [InlineData("hrana", "Refrigerator Shop", "rw_hrana_done")]
+    [InlineData("dressup", "2.DressUp", "rw_dressup_done")]
+    [InlineData("dressupbestlook", "24.BestLookRewardDialog", null)]
+    [InlineData("skipsleep", "Kuce_Export_V1", "rw_skip_sleep_done")]
+    [InlineData("kutija", "Kuce_Export_V1", "rw_kutija_done")]
+    [InlineData("tocakSrece", "WheelOfFortune", "rw_spin_again_done")]
+    [InlineData("levelUP", "9.LevelUpDialog", "rw_level_up_done")]
+    [InlineData("totiredDijalog", "7.ToTiredDialog", "rw_skip_sleep_dialog_done")]
+    public void VideoRewardGoesToTheScreenOfItsType(string type, string screen, string doneEvent)
+    {
+        StartToMainScene();
+        Constants.gledajVideoZaHranu = Constants.gledajVideoZaOdecu = Constants.umoranJe = Constants.spavaAvatar = true;
+        Open(screen);
+        if (type == "tocakSrece") GameObject.Find("SpinButton").SetActive(false);
+        int coins = Constants.brojKoina;
+        Send("PustiVideoReklame", type);
+        Send("OdgledaoVideoReklame");
+
+        bool rewarded = type switch
+        {
+            "hrana" => !Constants.gledajVideoZaHranu,
+            "dressup" => !Constants.gledajVideoZaOdecu,
+            "dressupbestlook" => Constants.brojKoina == coins + Constants.nagradaZaNajboljiIzgled,
+            "skipsleep" => !Constants.spavaAvatar && PlayerPrefs.GetInt("Energija") == 100,
+            "kutija" => Constants.wheelOfFortuneActive && Constants.pustenVideoNaKutiju,
+            "tocakSrece" => GameObject.Find("SpinButton") != null,
+            "levelUP" => Constants.brojKoina > coins,
+            _ => !Constants.umoranJe,
+        };
+        Assert.True(rewarded);
+        if (doneEvent != null) Assert.True(Called("LogujFlurryDogadjaj(" + doneEvent + ")"));
+    }
+
+    [Theory]
+    [InlineData(4, "MenuFailed", "rw_mini_games_juicysplash_done")]
+    [InlineData(5, "SelectLevelManualy", "rw_mini_games_drawlines_done")]
+    [InlineData(6, "StackJumpHolder", "rw_mini_games_starjump_done")]
+    [InlineData(7, "HolderTapTheColor", "rw_mini_games_colorswitch_done")]
+    public void MiniGameVideoRewardGoesToTheScreenOfTheLoadedScene(int scene, string receiver, string doneEvent)
+    {
+        StartToMainScene();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+        Host.Frame();
+        Open(receiver);
+        Host.Printed.Clear();
+        Send("PustiVideoReklame", "minigames");
+        Send("OdgledaoVideoReklame");
+
+        Assert.True(Called("LogujFlurryDogadjaj(" + doneEvent + ")"));
+        Assert.DoesNotContain(Host.Printed, line => line.Contains("no receiver") || line.Contains("Exception"));
+    }
+
     // Job 5
     [Fact]
     public void InAppPricesComeFromThePhoneAndAPurchaseIsAskedFromIt()
@@ -192,6 +252,42 @@ public class BridgeTests : GameTest
         Assert.Equal("5,99 €", Constants.cenaSpecialOfferD);
         Assert.True(Called("KupiConsumableInApp(PaketKoini1)"));
         Assert.False(Constants.moguNotifikacije);
+    }
+
+    [Fact]
+    public void CompletedPurchaseGivesTheDiamondsShowsTheRewardAndBlocksAds()
+    {
+        Boot();
+        Send("PodesavamABTest", "atest");
+        Host.Wait(4);
+        Send("KupioInApp", "PaketDijamanti2");
+
+        Assert.Equal(80 + 550, PlayerPrefs.GetInt("numberOfDiamonds"));
+        Assert.True(GameObject.Find("RewardDialog"));
+        Assert.Equal("+ 550", GameObject.Find("RewardAmount").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.True(GameObject.Find("RewardDiamondIcon"));
+        Assert.True(PlayerPrefs.HasKey("BlokirajReklame"));
+        Assert.True(Called("LogujFlurryDogadjaj(Inapp_550_diamonds_4_99_purchased)"));
+    }
+
+    [Theory]
+    [InlineData("atest", "PaketKoini1", true, 5000)]
+    [InlineData("btest", "PaketKoini5", true, 60200)]
+    [InlineData("atest", "SpecialOfferKoini", true, 25000)]
+    [InlineData("btest", "PaketDijamanti3", false, 350)]
+    [InlineData("atest", "SpecialOfferDijamanti", false, 1000)]
+    public void PurchaseRewardFollowsThePackageAndTheAbTest(string test, string package, bool coins, int amount)
+    {
+        Boot();
+        Send("PodesavamABTest", test);
+        Host.Wait(4);
+        int before = coins ? Constants.brojKoina : Constants.brojDijamanata;
+        Send("KupioInApp", package);
+
+        Assert.Equal(before + amount, coins ? Constants.brojKoina : Constants.brojDijamanata);
+        Assert.Equal("+ " + amount, GameObject.Find("RewardAmount").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal(coins, (bool)GameObject.Find("RewardCoinIcon"));
+        Assert.Equal(package != "SpecialOfferDijamanti", (bool)GameObject.Find("SpecialOfferButton"));
     }
 
     // Job 6
@@ -282,6 +378,18 @@ public class BridgeTests : GameTest
         File.WriteAllText(Application.persistentDataPath + "/playerInfo3.dat", "3");
         Send("SnimljeniSuFajloviSaClauda");
         Assert.Equal(3, PlayerPrefs.GetInt("brojSacuvanihProgresa"));
+    }
+
+    [Theory]
+    [InlineData("UspesnoSnimljenoNaClaud", "Your progress is saved.")]
+    [InlineData("GreskaUSnimanju", "Error while saving your progress.")]
+    [InlineData("NijeDostupanClaud", "Please check your internet connection or the cloud.")]
+    public void CloudSaveResultIsShownInTheMainScene(string message, string shown)
+    {
+        StartToMainScene();
+        Send(message);
+
+        Assert.Equal(shown, GameObject.Find("MessageText").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     // Job 9

@@ -46,11 +46,11 @@ public class MainSceneTests : GameTest
         Find<LevelController>("LevelController").IncrementPoints(100);
         Do("wait 1");
         Assert.True(Find<Image>("ProgressFill").rectTransform.offsetMax.x > 150);
-        Do("wait 3");
+        Do("wait 3.5");
         Assert.True(Any("LevelUpEffect").activeSelf);
         Assert.False(Any("MainBubbleHolder").activeSelf);
         Assert.Equal(0f, Any("Track0").GetComponent<AudioSource>().volume);
-        Do("wait 6");
+        Do("wait 5.5");
 
         Assert.Equal("2", Text("LevelText"));
         Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevel"));

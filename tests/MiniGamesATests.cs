@@ -54,7 +54,7 @@ public class MiniGamesATests : GameTest
     }
 
     [Fact]
-    public void StackJumpHighScoreIsKeptWhenNotBeatenAndTheBlockStopsOnlyUnderALanding()
+    public void StackJumpLandingStopsTheBlockTheNextComesFromTheRightAndTheHighScoreIsKeptWhenNotBeaten()
     {
         PlayerPrefs.SetInt("StackJumpHighScore", 5);
         Open(6);
@@ -211,6 +211,7 @@ public class MiniGamesATests : GameTest
     {
         Open(5);
         Do("touch 0 -2", "wait 2");
+        // The HUD's pause button is a UI Button whose OnClick (in the scene file) switches the screens.
         Scene("PauseDrawLines").SetActive(true);
         Scene("HUD").SetActive(false);
         float left = NoviTajmer.sekundeDoKraja;
@@ -325,7 +326,7 @@ public class MiniGamesATests : GameTest
     public void TapTheColorShowsTheTutorialOnlyTheFirstTime()
     {
         Open(7);
-        Do("touch 0 -2", "tap PauseDugme");
+        Do("touch 0 -2");
         SceneManager.LoadScene(7);
         Do("wait 0.1");
         Assert.False(GameObject.Find("Tutorial"));
@@ -350,6 +351,7 @@ public class MiniGamesATests : GameTest
     {
         Open(7);
         Do("touch 0 -2");
+        // As its game (not in the files) pauses.
         TapTheColorKontroler.pauza = true;
         Time.timeScale = 0;
         Scene("HUD").SetActive(false);
