@@ -16,7 +16,7 @@ public class MiniGamesATests : GameTest
     }
 
     // A scene object, inactive ones too (a screen the game switches on).
-    static GameObject Scene(string name) => Host.Objects().Find(o => o.name == name && !o.name.EndsWith("(Clone)"));
+    static GameObject Scene(string name) => Host.Objects().Find(o => o.name == name);
 
     static string Text(string name) => Find<Text>(name).text;
 
@@ -39,7 +39,10 @@ public class MiniGamesATests : GameTest
         Land();
         Land();
         Assert.Equal("2", Text("scoreTXT"));
+        Animator turn = Find<Animator>("KarakterOkret");
+        Assert.True(turn.GetBool("stanjeOkreta"));
         Do("send KarakterOkret ZavrsioAnimOkret", "wait 2");
+        Assert.False(turn.GetBool("stanjeOkreta"));
 
         Assert.Contains(" GAME OVER levo: True pao: False", Host.Printed);
         Assert.False(Scene("HUD").activeSelf);

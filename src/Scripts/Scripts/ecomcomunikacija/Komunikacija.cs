@@ -123,7 +123,7 @@ public class Komunikacija : MonoBehaviour {
         if (arg == "pare")
         {
             PlayerPrefs.SetInt("brojKoina", 100000);
-            PlayerPrefs.SetInt("brojDijamanata", 10000);
+            PlayerPrefs.SetInt("numberOfDiamonds", 10000);
         }
         else if (arg == "levelUpNaDugme")
         {
