@@ -225,6 +225,9 @@ public class BridgeTests : GameTest
     [InlineData(5, "SelectLevelManualy", "rw_mini_games_drawlines_done")]
     [InlineData(6, "StackJumpHolder", "rw_mini_games_starjump_done")]
     [InlineData(7, "HolderTapTheColor", "rw_mini_games_colorswitch_done")]
+    [InlineData(8, "Kontrola", "rw_mini_games_clashofpets_done")]
+    [InlineData(9, "TowerHolder", "rw_mini_games_tower_done")]
+    [InlineData(11, "EkraniMajmuni", "rw_mini_games_catchthecake_done")]
     public void MiniGameVideoRewardGoesToTheScreenOfTheLoadedScene(int scene, string receiver, string doneEvent)
     {
         StartToMainScene();

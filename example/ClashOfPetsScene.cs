@@ -1,0 +1,127 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    // Build index 8: Clash of Pets (Watch Out). Two pets run at each other on one line (y 1.01): a tap on the left half
+    // (x < 0) jumps the left one, on the right half the right one. The line "Desno" hangs under a holder at x 20, as
+    // the scene turns it round: its pets start at x 12.55, the left ones at -12.55.
+    static partial void ClashOfPets()
+    {
+        Camera camera = Obj("Main Camera").AddComponent<Camera>();
+        AudioSource click = Add<AudioSource>("KlikZvuk");
+        AudioSource music = Add<AudioSource>("PozadinskaMuzika");
+        music.Play();
+        GameObject loader = MiniA.Loader();
+
+        KontrolaWatchOut kontrola = Add<KontrolaWatchOut>("Kontrola");
+        kontrola.hudCamera = camera;
+        kontrola.NovcicSound = Add<AudioSource>("NovcicZvuk");
+        kontrola.GameOver = Add<AudioSource>("GameOverZvuk");
+        kontrola.Jump = Add<AudioSource>("SkokZvuk");
+        kontrola.dugme = click;
+        kontrola.Belo = Add<SpriteRenderer>("Belo");
+        kontrola.Sivo = Add<SpriteRenderer>("Sivo");
+        kontrola.Belo2 = Add<SpriteRenderer>("Belo2");
+        kontrola.Sivo2 = Add<SpriteRenderer>("Sivo2");
+        kontrola.PrvaPozadina = Obj("PrvaPozadina");
+        kontrola.DrugaPozadina = Obj("DrugaPozadina");
+        kontrola.Boje = new[] { new Color(1, 1, 1), new Color(0.5f, 0.8f, 1), new Color(1, 0.8f, 0.5f) };
+        kontrola.Brojka = Add<TextMesh>("Brojka");
+        kontrola.Brojka.text = "0";
+
+        kontrola.Levo = Obj("Levo", null, -10, 1.01f).transform;
+        kontrola.Desno = Obj("Desno", Obj("DesnoHolder", null, 20, 0), 10, 1.01f).transform;
+        GameObject leftBig = Pet("LeviVeliki", kontrola.Levo, -12.55f, true);
+        GameObject leftSmall = Pet("LeviMali", kontrola.Levo, -12.55f, true);
+        GameObject rightBig = Pet("DesniVeliki", kontrola.Desno, 12.55f, false);
+        GameObject rightSmall = Pet("DesniMali", kontrola.Desno, 12.55f, false);
+        kontrola.Delovi = new[] { leftBig, leftSmall, rightBig, rightSmall };
+        kontrola.leviAnimatorVeliki = leftBig.GetComponent<Animator>();
+        kontrola.leviAnimatorMali = leftSmall.GetComponent<Animator>();
+        kontrola.desniAnimatorVeliki = rightBig.GetComponent<Animator>();
+        kontrola.desniAnimatorMali = rightSmall.GetComponent<Animator>();
+        kontrola.Levo1 = Obj("Levo1", leftBig, -12.55f, 1.01f);
+        kontrola.Levo2 = Obj("Levo2", leftSmall, -12.55f, 1.01f);
+        kontrola.Desno1 = Obj("Desno1", rightBig, 12.55f, 1.01f);
+        kontrola.Desno2 = Obj("Desno2", rightSmall, 12.55f, 1.01f);
+
+        kontrola.novcic = Obj("Novcic", null, 0, 1.01f, false);
+        Obj("NovcicSlika", kontrola.novcic, 0, 1.01f);
+        kontrola.zvezdice = Host.Prefab("HolderZaZvezdiceWatchOut");
+        Obj("Zvezdice", kontrola.zvezdice);
+
+        GameObject hud = Obj("HUD");
+        HUDClashOfPets hudScript = hud.AddComponent<HUDClashOfPets>();
+        hudScript.scoreTXT = kontrola.ScoreText = Label("ScoreText", hud);
+        hudScript.coinsTXT = kontrola.BrojkaCoins = Label("BrojkaCoins", hud);
+        kontrola.HighscoreText = Label("HighscoreText", hud);
+        Button("PauzaDugme", hud, 8, 8).AddComponent<Animator>();
+        kontrola.HUD = hud;
+
+        GameObject pause = Obj("PauzaEkran", null, 0, 0, false);
+        PauseScript pauseScript = pause.AddComponent<PauseScript>();
+        pauseScript.KlikZvuk = click;
+        pauseScript.HUD = hud;
+        pauseScript.HUDCamera = camera;
+        pauseScript.loader = loader;
+        pause.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
+        MiniA.PauseButtons(pause);
+        kontrola.PauzaEkran = pause;
+
+        MiniA.EndParts end = MiniA.EndScreen("KrajEkran", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
+        KrajIgriceClashOfPets kraj = end.screen.AddComponent<KrajIgriceClashOfPets>();
+        kraj.hudCamera = camera;
+        kraj.KlikZvuk = click;
+        kraj.pozadinskiZvuk = music;
+        kraj.KojaIgrica = 5;
+        kraj.loader = loader;
+        kraj.brojCoina = end.coins;
+        kraj.score = end.score;
+        kraj.highScore = end.highScore;
+        kraj.panelTransform = end.panel;
+        kraj.nativeAdCeo = end.nativeAd;
+        kraj.callToActionTXT = end.callToAction;
+        kraj.titleTXT = end.title;
+        kraj.descriptionTXT = end.description;
+        kraj.ikonica = end.icon;
+        kraj.crossPromoCeo = end.crossPromo;
+        kraj.games = end.games;
+        end.screen.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
+        kontrola.KrajEkran = end.screen;
+
+        // The double-coins offers (a video doubles the coins): the second one comes after "No" every other play.
+        GameObject second = Offer("ReviveEkran2", end.screen);
+        GameObject first = Offer("ReviveEkran", second);
+        kontrola.BrojkaCoinsFinal = Label("BrojkaCoinsFinal", first);
+        kontrola.revivveEkran = first;
+        kontrola.revivveEkran2 = second;
+
+        // A pet: its jump (Animation "Skok"), its animator; the left ones carry the contact that ends the play.
+        GameObject Pet(string name, Transform line, float x, bool left)
+        {
+            GameObject pet = Obj(name, line.gameObject, x, 1.01f);
+            pet.AddComponent<Animation>();
+            pet.AddComponent<Animator>();
+            pet.AddComponent<BoxCollider2D>().isTrigger = left;
+            if (left) pet.AddComponent<SudarWatchOut>();
+            return pet;
+        }
+
+        GameObject Offer(string name, GameObject next)
+        {
+            GameObject screen = Obj(name, null, 0, 0, false);
+            DoubleCoinsScriptClash offer = screen.AddComponent<DoubleCoinsScriptClash>();
+            offer.hudKamera = camera;
+            offer.KlikZvuk = click;
+            offer.loader = loader;
+            offer.kontrola = kontrola;
+            offer.krajEkran = end.screen;
+            offer.drugiEkranZaVideo = next;
+            screen.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
+            Button("YesDugme", screen, -2, -4);
+            Button("NoDugme", screen, 2, -4);
+            return screen;
+        }
+    }
+}
