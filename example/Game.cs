@@ -50,6 +50,8 @@ public static class Game
     // As UnitySendMessage from Java, an animation event or a UI button's OnClick.
     static void Send(string[] word)
     {
+        // A UI button's OnClick may also switch an object of the scene on or off, active or not.
+        if (word[2] == "SetActive") { Host.Objects().Find(o => o.name == word[1])?.SetActive(bool.Parse(word[3])); return; }
         GameObject target = GameObject.Find(word[1]);
         if (target == null) { Console.WriteLine("no active object " + word[1]); return; }
         if (word.Length > 3) target.SendMessage(word[2], Argument(target, word[2], word[3]));
