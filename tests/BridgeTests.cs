@@ -181,7 +181,7 @@ public class BridgeTests : GameTest
 
     static GameObject Open(string name)
     {
-        GameObject screen = Host.Objects().Find(o => o.name == name);
+        GameObject screen = Scene(name);
         screen.SetActive(true);
         return screen;
     }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -50,4 +52,26 @@ public abstract class GameTest
     }
 
     protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+    // Boots as the phone does, then opens the mini-game as the main scene's list does.
+    protected static void Open(int buildIndex)
+    {
+        Host.LoadFirstScene();
+        SceneManager.LoadScene(buildIndex);
+        Host.Frame();
+        Host.Frame();
+    }
+
+    // A scene object, inactive ones too (a screen the game switches on).
+    protected static GameObject Scene(string name) => Host.Objects().Find(o => o.name == name);
+
+    protected static string Text(string name) => Find<Text>(name).text;
+
+    protected static string Mesh(string name) => Find<TextMesh>(name).text;
+
+    protected static int Coins => PlayerPrefs.GetInt("brojKoina");
+
+    protected static int Level => SceneManager.GetActiveScene().buildIndex;
+
+    protected const string VideoWatched = "send Komunikacija OdgledaoVideoReklame minigames";
 }

@@ -14,10 +14,6 @@ public class MainSceneTests : GameTest
         Do("send Komunikacija PodesavamABTest " + abTest, "wait 4");
     }
 
-    static string Text(string name) => Find<Text>(name).text;
-
-    static GameObject Any(string name) => Host.Objects().Find(o => o.name == name);
-
     static void SetFlag(string flag) => typeof(Constants).GetField(flag).SetValue(null, true);
 
     // ---- one test a job ----
@@ -47,15 +43,15 @@ public class MainSceneTests : GameTest
         Do("wait 1");
         Assert.True(Find<Image>("ProgressFill").rectTransform.offsetMax.x > 150);
         Do("wait 3.5");
-        Assert.True(Any("LevelUpEffect").activeSelf);
-        Assert.False(Any("MainBubbleHolder").activeSelf);
-        Assert.Equal(0f, Any("Track0").GetComponent<AudioSource>().volume);
+        Assert.True(Scene("LevelUpEffect").activeSelf);
+        Assert.False(Scene("MainBubbleHolder").activeSelf);
+        Assert.Equal(0f, Scene("Track0").GetComponent<AudioSource>().volume);
         Do("wait 5.5");
 
         Assert.Equal("2", Text("LevelText"));
         Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevel"));
         Assert.True(Find<Animator>("Kuce_Export_V1").GetBool("afterLevelUp"));
-        Assert.True(Any("Sound11").GetComponent<AudioSource>().isPlaying);
+        Assert.True(Scene("Sound11").GetComponent<AudioSource>().isPlaying);
         Assert.NotNull(GameObject.Find("9.LevelUpDialog"));
         Assert.Equal(1, PlayerPrefs.GetInt("Mission1_Level_up_3_times0"));
         Assert.Equal(1, PlayerPrefs.GetInt("Mission8_Level_up_5_times0"));
@@ -75,12 +71,12 @@ public class MainSceneTests : GameTest
         Assert.Equal("2", Text("NewClothesAmount"));
         Assert.Equal(1650, Constants.brojKoina);
         Assert.Equal(82, Constants.brojDijamanata);
-        Assert.True(Any("RewardHolderVideo").activeSelf);
+        Assert.True(Scene("RewardHolderVideo").activeSelf);
 
         Do("send Komunikacija PustiVideoReklame levelUP", "send Komunikacija OdgledaoVideoReklame ok");
         Assert.Equal(1700, Constants.brojKoina);
         Assert.Equal(84, Constants.brojDijamanata);
-        Assert.False(Any("RewardHolderVideo").activeSelf);
+        Assert.False(Scene("RewardHolderVideo").activeSelf);
     }
 
     [Fact]
@@ -89,14 +85,14 @@ public class MainSceneTests : GameTest
         StartToMainScene();
         BubblesController bubbles = Find<BubblesController>("BubblesController");
         bubbles.TurnOnBubble(1);
-        Assert.True(Any("FoodBubble").activeSelf);
-        Assert.False(Any("MainBubbleHolder").activeSelf);
+        Assert.True(Scene("FoodBubble").activeSelf);
+        Assert.False(Scene("MainBubbleHolder").activeSelf);
         bubbles.TurnOffAllBubbles();
-        Assert.False(Any("FoodBubble").activeSelf);
+        Assert.False(Scene("FoodBubble").activeSelf);
 
         bubbles.TurnOnBubbleForBedroom(1);
-        Assert.True(Any("WakeUpBubble").activeSelf);
-        Assert.False(Any("SleepBubble").activeSelf);
+        Assert.True(Scene("WakeUpBubble").activeSelf);
+        Assert.False(Scene("SleepBubble").activeSelf);
         Assert.False(bubbles.ExternalBubbleActive());
         Constants.prethodnaSoba = 3;
         Do("tap BackButton");
@@ -109,8 +105,8 @@ public class MainSceneTests : GameTest
         StartToMainScene();
         Constants.gladanJe = true;
         Do("tap BackButton");
-        Assert.True(Any("BubbleFood").activeSelf);
-        Assert.False(Any("BubbleSleep").activeSelf);
+        Assert.True(Scene("BubbleFood").activeSelf);
+        Assert.False(Scene("BubbleSleep").activeSelf);
 
         Do("tap MainBubble");
         Assert.NotNull(GameObject.Find("Refrigerator Shop"));
@@ -324,7 +320,7 @@ public class MainSceneTests : GameTest
     public void TheDailyBonusFieldShowsItsStateForCoinsOrDiamonds(DailyRewardController.DailyBonusFieldState state, bool coins, string shown, bool dayShown)
     {
         StartToMainScene();
-        Any("DailyBonusDialog").SetActive(true);
+        Scene("DailyBonusDialog").SetActive(true);
         SetFieldsDailyBonus field = Find<SetFieldsDailyBonus>("DailyBonusField1");
         Constants.dobijaNovciceDnevneNagrade = coins;
         field.SetActiveState(state);

@@ -6,28 +6,6 @@ using Xunit;
 // Jobs 18-21 and 26: Juicy Splash, Draw Lines, Stack Jump and Tap the Color, their pause screens and the sound button.
 public class MiniGamesATests : GameTest
 {
-    // Boots as the phone does, then opens the mini-game as the main scene's list does.
-    static void Open(int buildIndex)
-    {
-        Host.LoadFirstScene();
-        SceneManager.LoadScene(buildIndex);
-        Host.Frame();
-        Host.Frame();
-    }
-
-    // A scene object, inactive ones too (a screen the game switches on).
-    static GameObject Scene(string name) => Host.Objects().Find(o => o.name == name);
-
-    static string Text(string name) => Find<Text>(name).text;
-
-    static string Mesh(string name) => Find<TextMesh>(name).text;
-
-    static int Coins => PlayerPrefs.GetInt("brojKoina");
-
-    static int Level => SceneManager.GetActiveScene().buildIndex;
-
-    const string VideoWatched = "send Komunikacija OdgledaoVideoReklame minigames";
-
     // ---- Stack Jump: the character stands at (0, 0.5); a block comes in at its height every landing. ----
 
     static void Land() => Do("wait 0.5", "touch 0 0", "wait 1.5");

@@ -7,26 +7,6 @@ using Xunit;
 // Jobs 22-26: Clash of Pets, Tower, Catch the Cake, Catch the Candy's end screen, their pause screens and the sound button.
 public class MiniGamesBTests : GameTest
 {
-    static void Open(int buildIndex)
-    {
-        Host.LoadFirstScene();
-        SceneManager.LoadScene(buildIndex);
-        Host.Frame();
-        Host.Frame();
-    }
-
-    static GameObject Scene(string name) => Host.Objects().Find(o => o.name == name);
-
-    static string Text(string name) => Find<Text>(name).text;
-
-    static string Mesh(string name) => Find<TextMesh>(name).text;
-
-    static int Coins => PlayerPrefs.GetInt("brojKoina");
-
-    static int Level => SceneManager.GetActiveScene().buildIndex;
-
-    const string VideoWatched = "send Komunikacija OdgledaoVideoReklame minigames";
-
     // ---- Clash of Pets: the pets meet in the middle; the tapped one jumps (its clip lifts it) over the other. ----
 
     static GameObject Pet(string big, string small) => GameObject.Find(big) ?? GameObject.Find(small);
