@@ -70,23 +70,9 @@ public static partial class Scenes
         kontrola.PauzaEkran = pause;
 
         MiniA.EndParts end = MiniA.EndScreen("KrajEkran", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
-        KrajIgriceClashOfPets kraj = end.screen.AddComponent<KrajIgriceClashOfPets>();
-        kraj.hudCamera = camera;
-        kraj.KlikZvuk = click;
+        KrajIgriceClashOfPets kraj = end.Fill<KrajIgriceClashOfPets>(camera, click, loader);
         kraj.pozadinskiZvuk = music;
         kraj.KojaIgrica = 5;
-        kraj.loader = loader;
-        kraj.brojCoina = end.coins;
-        kraj.score = end.score;
-        kraj.highScore = end.highScore;
-        kraj.panelTransform = end.panel;
-        kraj.nativeAdCeo = end.nativeAd;
-        kraj.callToActionTXT = end.callToAction;
-        kraj.titleTXT = end.title;
-        kraj.descriptionTXT = end.description;
-        kraj.ikonica = end.icon;
-        kraj.crossPromoCeo = end.crossPromo;
-        kraj.games = end.games;
         end.screen.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
         kontrola.KrajEkran = end.screen;
 

@@ -32,22 +32,8 @@ public static partial class Scenes
         Button("ResumeDugme1", pause, 6, 4);
 
         MiniA.EndParts end = MiniA.EndScreen("KrajIgreDrawLines", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
-        KrajIgriceDrawLines kraj = end.screen.AddComponent<KrajIgriceDrawLines>();
-        kraj.smashCamera = camera;
-        kraj.KlikZvuk = click;
+        KrajIgriceDrawLines kraj = end.Fill<KrajIgriceDrawLines>(camera, click, loader);
         kraj.KojaIgrica = 4;
-        kraj.loader = loader;
-        kraj.brojCoina = end.coins;
-        kraj.score = end.score;
-        kraj.highScore = end.highScore;
-        kraj.panelTransform = end.panel;
-        kraj.nativeAdCeo = end.nativeAd;
-        kraj.callToActionTXT = end.callToAction;
-        kraj.titleTXT = end.title;
-        kraj.descriptionTXT = end.description;
-        kraj.ikonica = end.icon;
-        kraj.crossPromoCeo = end.crossPromo;
-        kraj.games = end.games;
         kraj.topCanvas = topCanvas;
 
         GameObject second = Obj("RevievEkranDrugi", null, 0, 0, false);

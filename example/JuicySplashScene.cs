@@ -12,25 +12,11 @@ public static partial class Scenes
         Add<LevelManager>("LevelManager");
 
         MiniA.EndParts end = MiniA.EndScreen("MenuFailed", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
-        KrajIgriceConnect kraj = end.screen.AddComponent<KrajIgriceConnect>();
-        kraj.smashCamera = camera;
-        kraj.KlikZvuk = click;
+        KrajIgriceConnect kraj = end.Fill<KrajIgriceConnect>(camera, click, loader);
         kraj.KojaIgrica = 3;
-        kraj.loader = loader;
-        kraj.brojKoina = end.coins;
-        kraj.score = end.score;
-        kraj.highScore = end.highScore;
-        kraj.panelTransform = end.panel;
-        kraj.nativeAdCeo = end.nativeAd;
-        kraj.callToActionTXT = end.callToAction;
-        kraj.titleTXT = end.title;
-        kraj.descriptionTXT = end.description;
-        kraj.ikonica = end.icon;
-        kraj.crossPromoCeo = end.crossPromo;
-        kraj.games = end.games;
     }
 
-    // What the mini-game scenes of builds 4 to 7 share: the loader back to the main scene, the end screen layout, the sound button.
+    // What the mini-game scenes share: the loader back to the main scene, the end screen layout, the sound button.
     static class MiniA
     {
         public class EndParts
@@ -40,6 +26,17 @@ public static partial class Scenes
             public Text coins, score, highScore, title, callToAction, description;
             public Image icon;
             public RectTransform panel;
+
+            // The end screens' classes name these fields alike but share no base class: the scene file fills them by name.
+            public T Fill<T>(Camera camera, AudioSource click, GameObject loader) where T : Component
+            {
+                T script = screen.AddComponent<T>();
+                object[] values = { camera, camera, click, loader, coins, coins, score, highScore, panel, nativeAd, callToAction, title, description, icon, crossPromo, games };
+                string[] names = { "smashCamera", "hudCamera", "KlikZvuk", "loader", "brojKoina", "brojCoina", "score", "highScore", "panelTransform",
+                    "nativeAdCeo", "callToActionTXT", "titleTXT", "descriptionTXT", "ikonica", "crossPromoCeo", "games" };
+                for (int i = 0; i < names.Length; i++) typeof(T).GetField(names[i])?.SetValue(script, values[i]);
+                return script;
+            }
         }
 
         public static GameObject Loader()

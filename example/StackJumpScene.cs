@@ -49,22 +49,8 @@ public static partial class Scenes
         for (int i = 0; i < promo.Length; i++) Button(promo[i], pause, -6 + 2 * i, 2);
 
         MiniA.EndParts end = MiniA.EndScreen("KrajIgreStackJump", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
-        KrajIgriceStackJump kraj = end.screen.AddComponent<KrajIgriceStackJump>();
-        kraj.smashCamera = camera;
-        kraj.KlikZvuk = click;
+        KrajIgriceStackJump kraj = end.Fill<KrajIgriceStackJump>(camera, click, loader);
         kraj.KojaIgrica = 0;
-        kraj.loader = loader;
-        kraj.brojKoina = end.coins;
-        kraj.score = end.score;
-        kraj.highScore = end.highScore;
-        kraj.panelTransform = end.panel;
-        kraj.nativeAdCeo = end.nativeAd;
-        kraj.callToActionTXT = end.callToAction;
-        kraj.titleTXT = end.title;
-        kraj.descriptionTXT = end.description;
-        kraj.ikonica = end.icon;
-        kraj.crossPromoCeo = end.crossPromo;
-        kraj.games = end.games;
 
         GameObject doubleCoins = Obj("DoubleCoinsStackJump", null, 0, 0, false);
         DoubleCoinsScriptClash offer = doubleCoins.AddComponent<DoubleCoinsScriptClash>();

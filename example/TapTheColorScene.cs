@@ -39,22 +39,8 @@ public static partial class Scenes
         TapTheColorKontroler holder = Add<TapTheColorKontroler>("HolderTapTheColor");
 
         MiniA.EndParts end = MiniA.EndScreen("KrajIgreTapTheColor", "NativeInstallDugme", "AdSenceDugme", "DoubleCoinsDugme");
-        KrajIgrice kraj = end.screen.AddComponent<KrajIgrice>();
-        kraj.smashCamera = camera;
-        kraj.KlikZvuk = click;
+        KrajIgrice kraj = end.Fill<KrajIgrice>(camera, click, loader);
         kraj.KojaIgrica = 2;
-        kraj.loader = loader;
-        kraj.brojKoina = end.coins;
-        kraj.score = end.score;
-        kraj.highScore = end.highScore;
-        kraj.panelTransform = end.panel;
-        kraj.nativeAdCeo = end.nativeAd;
-        kraj.callToActionTXT = end.callToAction;
-        kraj.titleTXT = end.title;
-        kraj.descriptionTXT = end.description;
-        kraj.ikonica = end.icon;
-        kraj.crossPromoCeo = end.crossPromo;
-        kraj.games = end.games;
         kraj.tapController = holder;
 
         ReviveEkranTapTheColor second = Revive("ReviveEkranDrugi", false);

@@ -56,21 +56,7 @@ public static partial class Scenes
         holder.pausaObjekat = pause;
 
         MiniA.EndParts end = MiniA.EndScreen("KrajIgreTower", "NativeInstallDugme", "AdSenceDugme", "DoubleCoinsDugme");
-        KrajIgrice kraj = end.screen.AddComponent<KrajIgrice>();
-        kraj.smashCamera = camera;
-        kraj.KlikZvuk = click;
-        kraj.loader = loader;
-        kraj.brojKoina = end.coins;
-        kraj.score = end.score;
-        kraj.highScore = end.highScore;
-        kraj.panelTransform = end.panel;
-        kraj.nativeAdCeo = end.nativeAd;
-        kraj.callToActionTXT = end.callToAction;
-        kraj.titleTXT = end.title;
-        kraj.descriptionTXT = end.description;
-        kraj.ikonica = end.icon;
-        kraj.crossPromoCeo = end.crossPromo;
-        kraj.games = end.games;
+        end.Fill<KrajIgrice>(camera, click, loader);
         holder.krajIgreObjekat = end.screen;
 
         GameObject doubleCoins = Obj("DoubleCoinsTower", null, 0, 0, false);
