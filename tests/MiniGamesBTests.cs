@@ -61,9 +61,9 @@ public class MiniGamesBTests : GameTest
     }
 
     [Theory]
-    [InlineData(true, "+ 18")]
-    [InlineData(false, "+ 9")]
-    public void ClashOfPetsCoinsAreDoubledOnlyAfterTheVideo(bool watched, string shown)
+    [InlineData(true, "+ 18", 18)]
+    [InlineData(false, "+ 9", 9)]
+    public void ClashOfPetsCoinsAreDoubledOnlyAfterTheVideo(bool watched, string shown, int coins)
     {
         Open(8);
         Do("send Komunikacija ProverioVideoReklame ima");
@@ -86,7 +86,7 @@ public class MiniGamesBTests : GameTest
         Assert.False(Scene("ReviveEkran").activeSelf);
         Assert.True(GameObject.Find("KrajEkran"));
         Assert.Equal(shown, Text("brojKoina"));
-        if (!watched) Assert.Equal(9, Coins);
+        Assert.Equal(coins, Coins);
     }
 
     [Theory]

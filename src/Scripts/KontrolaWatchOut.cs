@@ -206,8 +206,6 @@ public class KontrolaWatchOut : MonoBehaviour {
 		revivveEkran.SetActive (false);
 		revivveEkran2.SetActive (false);
 		Constants.odgledaoVideoClash = true;
-		// dodajem coinse
-		PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + broj);
 
 		int coinsZaPrikaz = broj * 2;
 		BrojkaCoinsFinal.text = coinsZaPrikaz.ToString ();
