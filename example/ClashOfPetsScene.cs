@@ -96,18 +96,10 @@ public static partial class Scenes
 
         GameObject Offer(string name, GameObject next)
         {
-            GameObject screen = Obj(name, null, 0, 0, false);
-            DoubleCoinsScriptClash offer = screen.AddComponent<DoubleCoinsScriptClash>();
-            offer.hudKamera = camera;
-            offer.KlikZvuk = click;
-            offer.loader = loader;
+            DoubleCoinsScriptClash offer = MiniA.Offer(name, camera, click, loader, end.screen, next);
             offer.kontrola = kontrola;
-            offer.krajEkran = end.screen;
-            offer.drugiEkranZaVideo = next;
-            screen.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
-            Button("YesDugme", screen, -2, -4);
-            Button("NoDugme", screen, 2, -4);
-            return screen;
+            offer.gameObject.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
+            return offer.gameObject;
         }
     }
 }

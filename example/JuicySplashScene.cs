@@ -39,6 +39,20 @@ public static partial class Scenes
             }
         }
 
+        // The double-coins offer (inactive): Yes asks for the video, No goes on to the next screen.
+        public static DoubleCoinsScriptClash Offer(string name, Camera camera, AudioSource click, GameObject loader, GameObject end, GameObject next)
+        {
+            DoubleCoinsScriptClash offer = Add<DoubleCoinsScriptClash>(name, null, false);
+            offer.hudKamera = camera;
+            offer.KlikZvuk = click;
+            offer.loader = loader;
+            offer.krajEkran = end;
+            offer.drugiEkranZaVideo = next;
+            Button("YesDugme", offer.gameObject, -2, -4);
+            Button("NoDugme", offer.gameObject, 2, -4);
+            return offer;
+        }
+
         public static GameObject Loader()
         {
             GameObject loader = Obj("loader", null, 0, 0, false);

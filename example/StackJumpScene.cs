@@ -52,15 +52,7 @@ public static partial class Scenes
         KrajIgriceStackJump kraj = end.Fill<KrajIgriceStackJump>(camera, click, loader);
         kraj.KojaIgrica = 0;
 
-        GameObject doubleCoins = Obj("DoubleCoinsStackJump", null, 0, 0, false);
-        DoubleCoinsScriptClash offer = doubleCoins.AddComponent<DoubleCoinsScriptClash>();
-        offer.hudKamera = camera;
-        offer.KlikZvuk = click;
-        offer.loader = loader;
-        offer.krajEkran = end.screen;
-        offer.drugiEkranZaVideo = end.screen;
-        Button("YesDugme", doubleCoins, -2, -4);
-        Button("NoDugme", doubleCoins, 2, -4);
+        GameObject doubleCoins = MiniA.Offer("DoubleCoinsStackJump", camera, click, loader, end.screen, end.screen).gameObject;
 
         holder.HudCamera = camera;
         holder.blokPrefab = block;

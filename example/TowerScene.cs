@@ -59,16 +59,7 @@ public static partial class Scenes
         end.Fill<KrajIgrice>(camera, click, loader);
         holder.krajIgreObjekat = end.screen;
 
-        GameObject doubleCoins = Obj("DoubleCoinsTower", null, 0, 0, false);
-        DoubleCoinsScriptClash offer = doubleCoins.AddComponent<DoubleCoinsScriptClash>();
-        offer.hudKamera = camera;
-        offer.KlikZvuk = click;
-        offer.loader = loader;
-        offer.krajEkran = end.screen;
-        offer.drugiEkranZaVideo = end.screen;
-        Button("YesDugme", doubleCoins, -2, -4);
-        Button("NoDugme", doubleCoins, 2, -4);
-        holder.doubleCoinsObjekat = doubleCoins;
+        holder.doubleCoinsObjekat = MiniA.Offer("DoubleCoinsTower", camera, click, loader, end.screen, end.screen).gameObject;
 
         // A block prefab: a dynamic body, its box, its mesh (same mesh = same size for the perfect-drop bonus).
         GameObject Block(string name, float height)
