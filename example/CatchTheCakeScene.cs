@@ -35,12 +35,12 @@ public static partial class Scenes
         end.loader = loader;
         end.dialogRegular = Obj("DialogRegular", endScreen);
         end.dialogNative = Obj("DialogNative", endScreen, 0, 0, false);
-        end.tekstovi = Obj("Tekstovi", end.dialogRegular).transform;
+        end.tekstovi = Obj("Tekstovi", endScreen).transform;
         end.lastScoreTXT = Add<TextMesh>("lastScoreTXT", end.tekstovi.gameObject);
         end.highScoreTXT = Add<TextMesh>("highScoreTXT", end.tekstovi.gameObject);
         end.CoinsScoreTXT = Add<TextMesh>("CoinsScoreTXT", end.tekstovi.gameObject);
-        end.isprekidanaObjekat = Obj("Isprekidana", end.dialogRegular).transform;
-        end.wonObjekat = Obj("Won", end.dialogRegular).transform;
+        end.isprekidanaObjekat = Obj("Isprekidana", endScreen).transform;
+        end.wonObjekat = Obj("Won", endScreen).transform;
         end.closeDugme = Button("QuitDugme", endScreen, 4, 4).transform;
         end.leaderBoardDugme = Button("LeaderboardDugme", endScreen, -2, -4);
         end.restartDugme = Button("RestartDugme", endScreen, 2, -4);

@@ -83,11 +83,12 @@ public static partial class Scenes
         kontrola.revivveEkran = first;
         kontrola.revivveEkran2 = second;
 
-        // A pet: its jump (Animation "Skok"), its animator; the left ones carry the contact that ends the play.
+        // A pet: its jump (Animation "Skok": 0.8 s up over the other pet), its animator; the left ones carry the contact that
+        // ends the play.
         GameObject Pet(string name, Transform line, float x, bool left)
         {
             GameObject pet = Obj(name, line.gameObject, x, 1.01f);
-            pet.AddComponent<Animation>();
+            pet.AddComponent<Animation>().AddClip(new AnimationClip { length = 0.8f, lift = new Vector3(0, 2, 0) }, "Skok");
             pet.AddComponent<Animator>();
             pet.AddComponent<BoxCollider2D>().isTrigger = left;
             if (left) pet.AddComponent<SudarWatchOut>();

@@ -77,12 +77,37 @@ namespace UnityEngine
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
     }
 
+    // A clip as the scene's asset gives it: for its length it raises the object by its lift (a stand-in field), then the object comes back.
+    public class AnimationClip : Object
+    {
+        public float length;
+        public Vector3 lift;
+    }
+
     public class Animation : Behaviour
     {
         string playing;
+        readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 
-        public bool Play(string animation) { playing = animation; return true; }
+        public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
+
+        public bool Play(string animation)
+        {
+            playing = animation;
+            AnimationClip clip;
+            if (clips.TryGetValue(animation, out clip)) StandInLoop.StartCoroutine(this, Lift(clip), null);
+            return true;
+        }
+
         public bool IsPlaying(string name) { return playing == name; }
+
+        System.Collections.IEnumerator Lift(AnimationClip clip)
+        {
+            Vector3 rest = transform.localPosition;
+            transform.localPosition = rest + clip.lift;
+            yield return new WaitForSeconds(clip.length);
+            transform.localPosition = rest;
+        }
     }
 
     public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }

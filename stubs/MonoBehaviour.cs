@@ -69,7 +69,7 @@ namespace UnityEngine
     // A running coroutine: a stack of IEnumerators (nested ones run inside), and what it waits for.
     public sealed class Coroutine : YieldInstruction
     {
-        internal MonoBehaviour owner;
+        internal Behaviour owner;
         internal string name;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal int frame;

@@ -147,7 +147,7 @@ namespace UnityEngine
 
         // ---- coroutines ----
 
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(Behaviour mb, IEnumerator routine, string name)
         {
             if (!mb.gameObject.activeInHierarchy)
             {

@@ -260,6 +260,16 @@ public class MainSceneTests : GameTest
         Assert.Contains("LogujFlurryDogadjaj(more_games_click)", Host.AndroidCalls);
     }
 
+    [Fact]
+    public void EveryTapOnTheListCountsNotEverySecondOne()
+    {
+        StartToMainScene();
+        Do("tap MiniGamesButton7", "wait 1", "tap MiniGamesButton7", "wait 1", "tap MiniGamesButton7", "wait 1");
+        Assert.Equal(3, Host.Printed.FindAll(l => l.StartsWith("OpenURL: ")).Count);
+        Do("tap CoinsBalanceShop");
+        Assert.NotNull(GameObject.Find("Shop"));
+    }
+
     static GameObject Any(string name, string parent) => Host.Objects().Find(o => o.name == name && o.transform.parent != null && o.transform.parent.name == parent);
 
     [Theory]
@@ -292,6 +302,16 @@ public class MainSceneTests : GameTest
         Assert.Equal(2, Constants.kojaSoba);
         Assert.False(Constants.fullScreenActive);
         Assert.Null(GameObject.Find("MopsShadowFix"));
+    }
+
+    [Fact]
+    public void AfterAPurchaseAndItsDialogBackClosesTheListAndLevelUpsCome()
+    {
+        StartWith("atest");
+        Do("send Komunikacija KupioInApp PaketKoini1", "wait 5", "send RewardDialog SetActive false", "back");
+        Assert.Null(GameObject.Find("MiniGamesScreen"));
+        Do("send LevelController IncrementPoints 300", "wait 10");
+        Assert.True(Constants.level > 1);
     }
 
     [Fact]

@@ -11,14 +11,11 @@ public class MiniGamesBTests : GameTest
 
     static GameObject Pet(string big, string small) => GameObject.Find(big) ?? GameObject.Find(small);
 
-    // A left tap just before they meet; the stand-in plays no clips, so the test lifts the pet as "Skok" would.
+    // A left tap just before they meet: its "Skok" clip lifts the pet over the other; the clip's end event starts the next.
     static void Pass()
     {
         while (Pet("DesniVeliki", "DesniMali").transform.position.x - Pet("LeviVeliki", "LeviMali").transform.position.x > 2.4f) Host.Frame();
-        Host.TouchDown(new Vector3(-5, 0, 0));
-        Pet("LeviVeliki", "LeviMali").transform.position += new Vector3(0, 3, 0);
-        Host.TouchUp(new Vector3(-5, 0, 0));
-        Do("wait 0.6", "send Kontrola KrajJedne", "wait 0.6");
+        Do("touch -5 0", "wait 0.8", "send Kontrola KrajJedne", "wait 0.6");
     }
 
     [Fact]
@@ -100,6 +97,15 @@ public class MiniGamesBTests : GameTest
         Do("wait 6");
         Assert.Equal("3", Text("score"));
         Assert.Equal(shown, Text("highScore"));
+    }
+
+    [Fact]
+    public void ClashOfPetsARoundWithNoPassShowsNoScoreOfTheRoundBefore()
+    {
+        PlayerPrefs.SetInt("CurrentScoreWatchOut", 6);
+        Open(8);
+        Do("wait 6");
+        Assert.Equal("0", Text("score"));
     }
 
     [Fact]
@@ -228,13 +234,14 @@ public class MiniGamesBTests : GameTest
         Assert.Equal(x, Crane.position.x);
         Assert.Equal(0, GameObject.Find("Container").transform.childCount);
 
-        Do("tap ResumeDugme", "wait 0.5");
+        Do("tap ResumeDugme", "wait 1.5");
         Assert.False(TowerHolder.pauseGame);
         Assert.NotEqual(x, Crane.position.x);
         Do("back");
         Assert.True(GameObject.Find("PauseTower"));
         Do("tap ExitDugme", "wait 0.1");
         Assert.Equal(3, Level);
+        Assert.DoesNotContain(Host.Printed, line => line.Contains("Exception"));
     }
 
     [Fact]
@@ -284,6 +291,17 @@ public class MiniGamesBTests : GameTest
         Assert.True(GameObject.Find("HUD"));
         Do("touch 0 -3", "wait 1");
         Assert.Equal("1", Mesh("scoreTXT"));
+    }
+
+    [Fact]
+    public void CatchTheCakeWithANativeAdMovesTheNumbersIntoItsLayout()
+    {
+        Open(11);
+        Do("send Komunikacija UcitanNativeAd ima", "touch 0 -3", "touch 0 -3", "wait 1", "touch 0 -3", "wait 2");
+        Assert.True(GameObject.Find("DialogNative"));
+        Assert.False(Scene("DialogRegular").activeSelf);
+        Assert.Equal("1 PT", Mesh("lastScoreTXT"));
+        Assert.Equal("1", Mesh("CoinsScoreTXT"));
     }
 
     // ---- Catch the Candy: its game is not in the files; its end screen reads what the game saved. ----

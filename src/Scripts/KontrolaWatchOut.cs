@@ -134,6 +134,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 		}
 
 		PlayerPrefs.SetInt ("CurrentCoinsClash", 0);
+		PlayerPrefs.SetInt ("CurrentScoreWatchOut", 0);
 
 		if(GameObject.Find("Komunikacija") != null){
 			kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();

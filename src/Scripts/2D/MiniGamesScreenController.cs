@@ -292,7 +292,7 @@ public class MiniGamesScreenController : MonoBehaviour
     IEnumerator UnblockClick()
     {
         yield return new WaitForSeconds(0.2f);
-        activeSlider = true;
+        activeSlider = false;
     }
 
     void Update()

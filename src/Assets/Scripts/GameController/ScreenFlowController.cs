@@ -39,7 +39,6 @@ public class ScreenFlowController : MonoBehaviour
     public void RewardDialog()
     {
         rewardDialog.SetActive(true);
-        Constants.dialogActive  = true;
     }
 
     public void TurnOnCoinsShop()
