@@ -60,11 +60,7 @@ public static partial class Scenes
         kontrola.HUD = hud;
 
         GameObject pause = Obj("PauzaEkran", null, 0, 0, false);
-        PauseScript pauseScript = pause.AddComponent<PauseScript>();
-        pauseScript.KlikZvuk = click;
-        pauseScript.HUD = hud;
-        pauseScript.HUDCamera = camera;
-        pauseScript.loader = loader;
+        MiniA.Pause(pause, click, hud, camera, loader);
         pause.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
         MiniA.PauseButtons(pause);
         kontrola.PauzaEkran = pause;

@@ -100,6 +100,17 @@ public static partial class Scenes
             return button;
         }
 
+        // The PauseScript of a pause screen (Clash of Pets, Tap the Color, the Tower): its click, HUD, camera and loader.
+        public static PauseScript Pause(GameObject pause, AudioSource click, GameObject hud, Camera camera, GameObject loader)
+        {
+            PauseScript pauseScript = pause.AddComponent<PauseScript>();
+            pauseScript.KlikZvuk = click;
+            pauseScript.HUD = hud;
+            pauseScript.HUDCamera = camera;
+            pauseScript.loader = loader;
+            return pauseScript;
+        }
+
         // A pause screen's buttons in a row at y 4.
         public static void PauseButtons(GameObject parent)
         {

@@ -24,11 +24,7 @@ public static partial class Scenes
 
         // Made before the holder, so the holder is still there when the pause screen goes with the scene.
         GameObject pause = Obj("PauseTapTheColor", null, 0, 0, false);
-        PauseScript pauseScript = pause.AddComponent<PauseScript>();
-        pauseScript.KlikZvuk = click;
-        pauseScript.HUD = hud;
-        pauseScript.HUDCamera = camera;
-        pauseScript.loader = loader;
+        PauseScript pauseScript = MiniA.Pause(pause, click, hud, camera, loader);
         pauseScript.mraz = pause.AddComponent<AudioSource>();
         pauseScript.sveMaster = Obj("SveMaster", pause);
         pauseScript.sveMasterTut = Obj("SveMasterTut", pause, 0, 0, false);

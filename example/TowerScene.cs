@@ -47,11 +47,7 @@ public static partial class Scenes
         holder.gameOverZuvk = Add<AudioSource>("GameOverZvuk");
         holder.redjanjeZgradaZvuci = new[] { Add<AudioSource>("RedjanjeZvuk0"), Add<AudioSource>("RedjanjeZvuk1"), Add<AudioSource>("RedjanjeZvuk2") };
 
-        PauseScript pauseScript = pause.AddComponent<PauseScript>();
-        pauseScript.KlikZvuk = click;
-        pauseScript.HUD = hud;
-        pauseScript.HUDCamera = camera;
-        pauseScript.loader = loader;
+        PauseScript pauseScript = MiniA.Pause(pause, click, hud, camera, loader);
         pauseScript.mraz = pause.AddComponent<AudioSource>();
         MiniA.PauseButtons(pause);
         holder.pausaObjekat = pause;

@@ -71,6 +71,14 @@ public abstract class GameTest
 
     protected static int Coins => PlayerPrefs.GetInt("brojKoina");
 
+    // The end screens' texts: the round's score, the high score and the round's coins.
+    protected static void EndScreenShows(string score, string highScore, string coins)
+    {
+        Assert.Equal(score, Text("score"));
+        Assert.Equal(highScore, Text("highScore"));
+        Assert.Equal(coins, Text("brojKoina"));
+    }
+
     protected static int Level => SceneManager.GetActiveScene().buildIndex;
 
     protected const string VideoWatched = "send Komunikacija OdgledaoVideoReklame minigames";

@@ -24,9 +24,7 @@ public class MiniGamesATests : GameTest
 
         Assert.Contains(" GAME OVER levo: True pao: False", Host.Printed);
         Assert.False(Scene("HUD").activeSelf);
-        Assert.Equal("2", Text("score"));
-        Assert.Equal("2", Text("highScore"));
-        Assert.Equal("+ 2", Text("brojKoina"));
+        EndScreenShows("2", "2", "+ 2");
         Assert.Equal(2, Coins);
         Assert.True(GameObject.Find("emmaDugme"));
 
@@ -136,9 +134,7 @@ public class MiniGamesATests : GameTest
         Do("wait 10.1");
         Assert.False(Scene("HUD").activeSelf);
         Assert.False(Scene("TopCanvas").activeSelf);
-        Assert.Equal("3", Text("score"));
-        Assert.Equal("3", Text("highScore"));
-        Assert.Equal("+ 4", Text("brojKoina"));
+        EndScreenShows("3", "3", "+ 4");
         Assert.Equal(104, Coins);
         Assert.Equal(1, PlayerPrefs.GetInt("Mission20_Play_the_game_Draw_lines_5_times0"));
 
@@ -227,9 +223,7 @@ public class MiniGamesATests : GameTest
     {
         PlayerPrefs.SetInt("brojKoina", 7);
         EndJuicySplash(7, 120);
-        Assert.Equal("+ 7", Text("brojKoina"));
-        Assert.Equal("120", Text("score"));
-        Assert.Equal("120", Text("highScore"));
+        EndScreenShows("120", "120", "+ 7");
         Assert.True(GameObject.Find("emmaDugme"));
 
         Do("send Komunikacija PustiVideoReklame minigames", VideoWatched);

@@ -31,9 +31,7 @@ public class MiniGamesBTests : GameTest
         Do("wait 6");
         Assert.Contains("Kraj", Host.Printed);
         Assert.False(Scene("HUD").activeSelf);
-        Assert.Equal("3", Text("score"));
-        Assert.Equal("3", Text("highScore"));
-        Assert.Equal("+ 1", Text("brojKoina"));
+        EndScreenShows("3", "3", "+ 1");
         Assert.Equal(1, Coins);
         Assert.False(Find<AudioSource>("PozadinskaMuzika").isPlaying);
 
@@ -336,9 +334,7 @@ public class MiniGamesBTests : GameTest
         PlayerPrefs.SetInt("CurrentCoinsCatchCandy", 4);
         PlayerPrefs.SetInt("HighScoreCatch", 10);
         CandyEndScreen();
-        Assert.Equal("+ 4", Text("brojKoina"));
-        Assert.Equal("12", Text("score"));
-        Assert.Equal("12", Text("highScore"));
+        EndScreenShows("12", "12", "+ 4");
         Assert.Equal(4, Coins);
         Assert.True(GameObject.Find("emmaDugme"));
 
