@@ -7,8 +7,6 @@ public static partial class Scenes
     // x -3 and 3 and drops a block (1 x 1, later 1 x 0.5) where it is. "TowerHolder" carries the crane and the camera up.
     static partial void Tower()
     {
-        // Made before the holder, so the holder is still there when the pause screen goes with the scene.
-        GameObject pause = Obj("PauseTower", null, 0, 0, false);
         GameObject holderObject = Obj("TowerHolder");
         Camera camera = Obj("Main Camera", holderObject).AddComponent<Camera>();
         AudioSource click = Add<AudioSource>("KlikZvuk");
@@ -47,6 +45,7 @@ public static partial class Scenes
         holder.gameOverZuvk = Add<AudioSource>("GameOverZvuk");
         holder.redjanjeZgradaZvuci = new[] { Add<AudioSource>("RedjanjeZvuk0"), Add<AudioSource>("RedjanjeZvuk1"), Add<AudioSource>("RedjanjeZvuk2") };
 
+        GameObject pause = Obj("PauseTower", null, 0, 0, false);
         PauseScript pauseScript = MiniA.Pause(pause, click, hud, camera, loader);
         pauseScript.mraz = pause.AddComponent<AudioSource>();
         MiniA.PauseButtons(pause);

@@ -307,8 +307,14 @@ namespace UnityEngine
                 RequestLoad(index);
                 return;
             }
-            foreach (GameObject go in all.ToArray())
+            // The old scene's roots go last made first, so a pause screen made after its game's holder still finds
+            // the holder in its OnDisable.
+            GameObject[] old = all.ToArray();
+            for (int i = old.Length - 1; i >= 0; i--)
+            {
+                GameObject go = old[i];
                 if (!go.dead && go.transform.parentT == null && !go.asset && !go.keep) DestroyNow(go);
+            }
             activeScene = new Scene(index, scene.Key);
             Build(scene.Value);
             SceneManager.RaiseLoaded(activeScene);

@@ -232,8 +232,10 @@ public class MiniGamesBTests : GameTest
         Assert.Equal(x, Crane.position.x);
         Assert.Equal(0, GameObject.Find("Container").transform.childCount);
 
-        Do("tap ResumeDugme", "wait 1.5");
+        Do("tap ResumeDugme", "wait 0.5");
         Assert.False(TowerHolder.pauseGame);
+        Assert.Equal(0, GameObject.Find("Container").transform.childCount);
+        Assert.False(GameObject.Find("KrajIgreTower"));
         Assert.NotEqual(x, Crane.position.x);
         Do("back");
         Assert.True(GameObject.Find("PauseTower"));
