@@ -111,7 +111,6 @@ public class KrajIgriceCatchTheCandy : MonoBehaviour {
 			pozadinskiZvuk.Stop ();
 		}
 		Constants.odigraoMiniIgricu = true;
-		Constants.brojacPartijaMiniGames ++;
 
 		if (GameObject.Find ("Komunikacija") != null) {
 			GameObject.Find ("Komunikacija").SendMessage ("LogujFlurryDogadjaj", "minigame_catchthecake_endgame");

@@ -176,9 +176,9 @@ public class MiniGamesATests : GameTest
         Assert.Equal(0, SelectLevelManualy.brojOsvojenihNovcica);
         Do("send Komunikacija ProverioVideoReklame ima");
         SelectLevelManualy.brojOsvojenihNovcica = 12;
+        // One end screen counts one play, so the second offer comes every other play: now "No" ends the round.
         Do("touch 0 -2", "wait 15.1", "tap NoDugme");
-        Assert.True(GameObject.Find("RevievEkranDrugi"));
-        Do("tap NoDugme");
+        Assert.False(Scene("RevievEkranDrugi").activeSelf);
         Assert.Equal("+ 12", Text("brojKoina"));
         Assert.Equal(36, Coins);
     }

@@ -37,6 +37,10 @@ public class MiniGamesBTests : GameTest
 
         Do("tap LeaderboardDugme");
         Assert.Contains("GooglePlay LoggIn: False", Host.Printed);
+
+        // Playing again (the OnClick PocniOpet) puts the lines back at their start and runs them at the first speed.
+        Do("send Kontrola PocniOpet", "wait 1");
+        Assert.Equal(-7, GameObject.Find("Levo").transform.position.x, 3);
         Do("tap ReturnToMenuButton", "wait 0.1");
         Assert.Equal(3, Level);
     }

@@ -339,8 +339,8 @@ public class KontrolaWatchOut : MonoBehaviour {
 							if(BrojKlikaDesno + BrojKlikaLevo == 1){
 								// pokrene se coroutina za proveru da li je lik prosao preko novcica
 								StopCoroutine("ProveriSkok");
+								StartCoroutine("ProveriSkok");
 							}
-							StartCoroutine("ProveriSkok");
 						}
 						
 					} else {
@@ -357,8 +357,8 @@ public class KontrolaWatchOut : MonoBehaviour {
 							if(BrojKlikaDesno + BrojKlikaLevo == 1){
 								// pokrene se coroutina za proveru da li je lik prosao preko novcica
 								StopCoroutine("ProveriSkok");
+								StartCoroutine("ProveriSkok");
 							}
-							StartCoroutine("ProveriSkok");
 							
 							
 						}
@@ -383,7 +383,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 			AnimacijaDugmeta(rez, 1);
 		}
 		
-		if (Input.GetKeyUp (KeyCode.Escape)) {
+		if (Input.GetKeyUp (KeyCode.Escape) && !Kraj) {
 			dugme.Play ();
 			Pauza = true;
 			PauzaEkran.SetActive(true);
@@ -408,6 +408,8 @@ public class KontrolaWatchOut : MonoBehaviour {
 	//ovaj metod se pokrece za OnButtonClick u Unitiju za Inicijalizaciju igre
 	public void PocniOpet(){
 
+		Kraj = false;
+
 		VratiPozicije ();
 
 		broj = 0;
@@ -420,7 +422,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 		
 		BrojKlikaDesno = 0;
 		
-		Kraj = false;
+		Brzina = 0.06f;
 
 	}
 

@@ -158,7 +158,6 @@ public class KrajIgriceClashOfPets : MonoBehaviour {
 		}
 
          Constants.odigraoMiniIgricu = true;
-		Constants.brojacPartijaMiniGames++;
 
 		if (GameObject.Find ("Komunikacija") != null) {
 			GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "minigame_bigguyjumps_endgame");

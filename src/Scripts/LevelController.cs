@@ -174,7 +174,7 @@ public class LevelController : MonoBehaviour
 
         string pom = string.Empty;
 
-        if (Constants.level < 10)
+        if (Constants.level < 11)
         {
             pom = "00";
         }

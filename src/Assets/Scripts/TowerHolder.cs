@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class TowerHolder : MonoBehaviour {
 	public static TowerHolder _instanca = null;
 	public Camera HudCamera;
-	private string rez2dKamera;
+	private string rez2dKamera = string.Empty;
 	public Transform Crane;
 	public Transform CraneHolder;
 	public Transform Container;
@@ -93,7 +93,7 @@ public class TowerHolder : MonoBehaviour {
 		} else if (Input.GetMouseButtonUp(0))
 		{
 			string temporary = RaycastFunct2DCamera (Input.mousePosition);
-			if (temporary.Contains("Dugme")) {
+			if (temporary.Contains("Dugme") || rez2dKamera.Contains("Dugme")) {
 				if (rez2dKamera == temporary) {
 					KlikNa2DObjekat (temporary);
 				}

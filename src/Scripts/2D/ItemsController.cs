@@ -133,7 +133,7 @@ public class ItemsController : MonoBehaviour
         clothesOnTheLevel = dressCharacter.ReturnElementsOnLevelDressUp(Constants.level);
         int numberOfClothes = clothesOnTheLevel.Count - 1;
 
-        if (numberOfClothes < 1)
+        if (numberOfClothes < 0)
         {
             Constants.imaNovaGarderoba = false;
         }
@@ -156,7 +156,7 @@ public class ItemsController : MonoBehaviour
             {
                 text0 = xmlParser.VratiMiTekstInterfejs(elementsOnTheLevel[i].nameOfElementIndex);
             }
-            levelUpItem[0].GetComponent<ElementsToUnlockInterface>().SetElement(text0);
+            levelUpItem[i].GetComponent<ElementsToUnlockInterface>().SetElement(text0);
             levelUpIsSet = true;
         }
         if (!levelUpIsSet)

@@ -112,6 +112,7 @@ public class SetButtonForVideo : MonoBehaviour {
         }
         if (Constants.imaVideoReklame)  {
             // Repeat the 'spinning the wheel' function one second later, and then every three minutes after that.
+            CancelInvoke("ActivateButtonAnimation");
             InvokeRepeating("ActivateButtonAnimation", 1, 180);
         }
        

@@ -59,7 +59,7 @@ public class BubblesController : MonoBehaviour
     {
         for (int a = 0; a < bubblesForBedroom.Length; a++)
         {
-            if(bubblesForBedroom[a].activeInHierarchy)
+            if(bubblesForBedroom[a] != null && bubblesForBedroom[a].activeInHierarchy)
             {
                 return true;
             }

@@ -33,6 +33,11 @@ public class CheckExternalApps : MonoBehaviour {
         {
             Debug.Log("exception" + ex.Message);
         }
-        return launchIntent != null;
+        bool installed = launchIntent != null;
+        if (installed) launchIntent.Dispose();
+        PackageManager.Dispose();
+        obj_activity.Dispose();
+        cls_unityPlayer.Dispose();
+        return installed;
     }
 }

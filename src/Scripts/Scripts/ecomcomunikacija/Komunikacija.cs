@@ -1716,6 +1716,10 @@ public class Komunikacija : MonoBehaviour {
             Debug.Log("exception" + ex.Message);
 
         }
+        if (launchIntent != null) launchIntent.Dispose();
+        PackageManager.Dispose();
+        obj_activity.Dispose();
+        cls_unityPlayer.Dispose();
     }
 
 

@@ -151,7 +151,6 @@ public class KrajIgriceDrawLines : MonoBehaviour
             pozadinskiZvuk.Stop();
         }
         Constants.odigraoMiniIgricu = true;
-        Constants.brojacPartijaMiniGames++;
         if (GameObject.Find("Komunikacija") != null)
         {
             GameObject.Find("Komunikacija").SendMessage("LogujFlurryDogadjaj", "minigame_drawlines_endgame");

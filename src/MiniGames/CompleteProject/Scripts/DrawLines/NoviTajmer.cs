@@ -58,7 +58,7 @@ public class NoviTajmer : MonoBehaviour
             if (GameObject.Find("LoaderSkale") != null)
             {
                 Transform loaderGreen = GameObject.Find("LoaderSkale").GetComponent<Transform>();
-                korakLoadera = loaderGreen.localScale.x / sekundeDoKraja;
+                korakLoadera = loaderGreen.localScale.x / Mathf.Max(sekundeDoKraja, Time.deltaTime);
             }
             if (sekundeDoKraja < 0)
             {

@@ -60,6 +60,7 @@ public class PauseDrawLines : MonoBehaviour
                     if (rez2 == "RestartDugme")
                     {
                         KlikZvuk.Play();
+                        Time.timeScale = 1f;
                         NoviTajmer.sekundeDoKraja = 13;
                         SelectLevelManualy.partijaPoRedu = 0;
                         SelectLevelManualy.brojOsvojenihPoena = 0;
