@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 1-10: the boot scene and Komunikacija, the bridge to the phone.
+// The boot scene and Komunikacija, the bridge to the phone.
 public class BootTests : GameTest
 {
     static bool IsPng(string path)

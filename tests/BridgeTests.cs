@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2-10: the messages the phone's Java side sends to Komunikacija, and the calls it makes to the phone.
+// The messages the phone's Java side sends to Komunikacija, and the calls it makes to the phone.
 public class BridgeTests : GameTest
 {
     static void Boot()
@@ -15,7 +15,7 @@ public class BridgeTests : GameTest
 
     static bool Called(string call) => Host.AndroidCalls.Contains(call);
 
-    // Job 2
+    // Settings from the phone
     [Fact]
     public void SettingsFromThePhoneReachTheGame()
     {
@@ -86,7 +86,7 @@ public class BridgeTests : GameTest
         Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
     }
 
-    // Job 3
+    // Interstitials
     [Fact]
     public void InterstitialIsAskedFromThePhone()
     {
@@ -145,7 +145,7 @@ public class BridgeTests : GameTest
         Assert.False(Called("ChartboostReklama(treci)"));
     }
 
-    // Job 4
+    // Video ads
     [Fact]
     public void VideoAdIsCheckedInTheMainSceneThenPlayedWithTheSoundOff()
     {
@@ -242,7 +242,7 @@ public class BridgeTests : GameTest
         Assert.DoesNotContain(Host.Printed, line => line.Contains("no receiver") || line.Contains("Exception"));
     }
 
-    // Job 5
+    // In-app purchases
     [Fact]
     public void InAppPricesComeFromThePhoneAndAPurchaseIsAskedFromIt()
     {
@@ -293,7 +293,7 @@ public class BridgeTests : GameTest
         Assert.Equal(package != "SpecialOfferDijamanti", (bool)GameObject.Find("SpecialOfferButton"));
     }
 
-    // Job 6
+    // Sharing, rate, toast, analytics, other apps and the code texts
     [Fact]
     public void SharingToastAnalyticsAndRateGoToThePhone()
     {
@@ -340,7 +340,7 @@ public class BridgeTests : GameTest
         Assert.Contains(Host.AndroidCalls, call => call.StartsWith("ShareMyCode(" + shareStart));
     }
 
-    // Job 7
+    // Leaderboards
     [Fact]
     public void LeaderboardAsksToSignInWhenNotSignedIn()
     {
@@ -367,7 +367,7 @@ public class BridgeTests : GameTest
         Assert.DoesNotContain(Host.Printed, line => line.Contains("receiver") || line.Contains("Exception"));
     }
 
-    // Job 8
+    // Cloud saves
     [Fact]
     public void CloudLoadCountsTheSavedProgressFiles()
     {
@@ -395,7 +395,7 @@ public class BridgeTests : GameTest
         Assert.Equal(shown, GameObject.Find("MessageText").GetComponent<UnityEngine.UI.Text>().text);
     }
 
-    // Job 9
+    // Native ads
     [Fact]
     public void NativeAdsGetTheirImagePathsFlagsTextsAndOpen()
     {
@@ -436,7 +436,7 @@ public class BridgeTests : GameTest
         Assert.False(Constants.prikaziLogoAdInterstitial);
     }
 
-    // Job 10
+    // The network check
     [Fact]
     public void NetworkIsCheckedAtStartAndAgainAfterTheAppReturns()
     {

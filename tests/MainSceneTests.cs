@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 11-17: the main scene (build index 3), through its builder, typed lines and the phone's messages.
+// The main scene (build index 3), through its builder, typed lines and the phone's messages.
 public class MainSceneTests : GameTest
 {
     // The phone answers the A/B test while the boot scene waits, as it does on a first start.
@@ -16,10 +16,10 @@ public class MainSceneTests : GameTest
 
     static void SetFlag(string flag) => typeof(Constants).GetField(flag).SetValue(null, true);
 
-    // ---- one test a job ----
+    // ---- what the main scene does, one test each ----
 
     [Fact]
-    public void Job11_ATestCoinsShowAtStartAndAPurchaseCountsUpOnScreen()
+    public void ATestCoinsShowAtStartAndAPurchaseCountsUpOnScreen()
     {
         StartWith("atest");
         Assert.Equal("1600", Text("CoinsText"));
@@ -35,7 +35,7 @@ public class MainSceneTests : GameTest
     }
 
     [Fact]
-    public void Job12_PointsFillTheBarAndLevelUpRunsWithEffectAnimationDialogMissionsAndEvent()
+    public void PointsFillTheBarAndLevelUpRunsWithEffectAnimationDialogMissionsAndEvent()
     {
         StartWith("atest");
         Do("tap BackButton");
@@ -59,7 +59,7 @@ public class MainSceneTests : GameTest
     }
 
     [Fact]
-    public void Job13_LevelUpGivesTheLevelsCoinsDiamondsFoodAndClothesAndTheVideoGivesThemAgain()
+    public void LevelUpGivesTheLevelsCoinsDiamondsFoodAndClothesAndTheVideoGivesThemAgain()
     {
         StartWith("atest");
         Do("send Komunikacija ProverioVideoReklame ima", "send LevelController IncrementLevelAfterTutorial", "wait 6.1");
@@ -80,7 +80,7 @@ public class MainSceneTests : GameTest
     }
 
     [Fact]
-    public void Job14_OneBubbleAtATimeAllOffAndBedroomBubblesCountOnlyWhenShown()
+    public void OneBubbleAtATimeAllOffAndBedroomBubblesCountOnlyWhenShown()
     {
         StartToMainScene();
         BubblesController bubbles = Find<BubblesController>("BubblesController");
@@ -100,7 +100,7 @@ public class MainSceneTests : GameTest
     }
 
     [Fact]
-    public void Job15_TheHungryPetsBubbleShowsFoodAndTappingItOpensTheFridge()
+    public void TheHungryPetsBubbleShowsFoodAndTappingItOpensTheFridge()
     {
         StartToMainScene();
         Constants.gladanJe = true;
@@ -114,7 +114,7 @@ public class MainSceneTests : GameTest
     }
 
     [Fact]
-    public void Job16_TheListShowsEveryGameAndATapOpensDrawLines()
+    public void TheListShowsEveryGameAndATapOpensDrawLines()
     {
         StartToMainScene();
         Assert.Equal("Draw Lines", GameObject.Find("MiniGamesButton1").transform.parent.GetComponent<MiniGameField>().gameName.text);
@@ -128,7 +128,7 @@ public class MainSceneTests : GameTest
     }
 
     [Fact]
-    public void Job17_TheFoodButtonTurnsToBuyAfterItsVideoAndTheVideoButtonFollowsTheAds()
+    public void TheFoodButtonTurnsToBuyAfterItsVideoAndTheVideoButtonFollowsTheAds()
     {
         StartToMainScene();
         Do("send Kuce_Export_V1 OnFoodButtonClick");
@@ -145,7 +145,7 @@ public class MainSceneTests : GameTest
         Assert.True(Find<Animator>("WheelButton").GetBool("spingTheButton"));
     }
 
-    // ---- the rules the jobs rest on ----
+    // ---- the rules these rest on ----
 
     [Fact]
     public void CoinsAndDiamondsStopAtTheCapAndAtZero()

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 18-21 and 26: Juicy Splash, Draw Lines, Stack Jump and Tap the Color, their pause screens and the sound button.
+// Juicy Splash, Draw Lines, Stack Jump and Tap the Color, their pause screens and the sound button.
 public class MiniGamesATests : GameTest
 {
     // ---- Stack Jump: the character stands at (0, 0.5); a block comes in at its height every landing. ----
@@ -11,7 +11,7 @@ public class MiniGamesATests : GameTest
     static void Land() => Do("wait 0.5", "touch 0 0", "wait 1.5");
 
     [Fact]
-    public void Job20_StackJumpLandingsScoreASideHitEndsAndTheEndScreenShowsScoreHighScoreAndCoins()
+    public void StackJumpLandingsScoreASideHitEndsAndTheEndScreenShowsScoreHighScoreAndCoins()
     {
         Open(6);
         Land();
@@ -84,7 +84,7 @@ public class MiniGamesATests : GameTest
     }
 
     [Fact]
-    public void Job26_StackJumpPauseStopsTimeTheBackKeyResumesAndTheSoundButtonMutes()
+    public void StackJumpPauseStopsTimeTheBackKeyResumesAndTheSoundButtonMutes()
     {
         Open(6);
         Do("wait 0.3", "tap PauseDugme");
@@ -118,7 +118,7 @@ public class MiniGamesATests : GameTest
     // ---- Draw Lines: the drawing play is not in the files; the timer runs from the first tap. ----
 
     [Fact]
-    public void Job19_DrawLinesTimerRunsFromTheFirstTapAndItsEndShowsTheRoundOnTheEndScreen()
+    public void DrawLinesTimerRunsFromTheFirstTapAndItsEndShowsTheRoundOnTheEndScreen()
     {
         PlayerPrefs.SetInt("brojKoina", 100);
         Open(5);
@@ -184,7 +184,7 @@ public class MiniGamesATests : GameTest
     }
 
     [Fact]
-    public void Job26_DrawLinesPauseStopsTheTimerAndResumeRestartsIt()
+    public void DrawLinesPauseStopsTheTimerAndResumeRestartsIt()
     {
         Open(5);
         Do("touch 0 -2", "wait 2");
@@ -219,7 +219,7 @@ public class MiniGamesATests : GameTest
     }
 
     [Fact]
-    public void Job18_JuicySplashEndScreenShowsTheRoundAndTheVideoDoublesTheCoins()
+    public void JuicySplashEndScreenShowsTheRoundAndTheVideoDoublesTheCoins()
     {
         PlayerPrefs.SetInt("brojKoina", 7);
         EndJuicySplash(7, 120);
@@ -272,7 +272,7 @@ public class MiniGamesATests : GameTest
     // ---- Tap the Color: its play is not in the files; it ends a round on the first revive screen. ----
 
     [Fact]
-    public void Job21_TapTheColorTutorialFirstThenReviveScreensThenTheEndScreenAddsTheCoinsOnce()
+    public void TapTheColorTutorialFirstThenReviveScreensThenTheEndScreenAddsTheCoinsOnce()
     {
         PlayerPrefs.SetInt("brojKoina", 10);
         Open(7);
@@ -322,7 +322,7 @@ public class MiniGamesATests : GameTest
     }
 
     [Fact]
-    public void Job26_TapTheColorPauseResumesTheGameAndShowsHowToPlay()
+    public void TapTheColorPauseResumesTheGameAndShowsHowToPlay()
     {
         Open(7);
         Do("touch 0 -2");

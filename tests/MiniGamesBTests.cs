@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 22-26: Clash of Pets, Tower, Catch the Cake, Catch the Candy's end screen, their pause screens and the sound button.
+// Clash of Pets, Tower, Catch the Cake, Catch the Candy's end screen, their pause screens and the sound button.
 public class MiniGamesBTests : GameTest
 {
     // ---- Clash of Pets: the pets meet in the middle; the tapped one jumps (its clip lifts it) over the other. ----
@@ -19,7 +19,7 @@ public class MiniGamesBTests : GameTest
     }
 
     [Fact]
-    public void Job22_ClashOfPetsAJumpOverScoresACoinMeetingEndsAndTheEndScreenShowsScoreHighScoreAndCoins()
+    public void ClashOfPetsAJumpOverScoresACoinMeetingEndsAndTheEndScreenShowsScoreHighScoreAndCoins()
     {
         Open(8);
         Pass();
@@ -111,7 +111,7 @@ public class MiniGamesBTests : GameTest
     }
 
     [Fact]
-    public void Job26_ClashOfPetsPauseStopsThePetsBackAndTheAppLeavingPauseAndTheSoundButtonMutes()
+    public void ClashOfPetsPauseStopsThePetsBackAndTheAppLeavingPauseAndTheSoundButtonMutes()
     {
         Open(8);
         Do("wait 1", "tap PauzaDugme");
@@ -158,7 +158,7 @@ public class MiniGamesBTests : GameTest
     }
 
     [Fact]
-    public void Job23_TowerDropsBlocksPerfectScoresFiveElseTwoAndTheGroundEndsTheGame()
+    public void TowerDropsBlocksPerfectScoresFiveElseTwoAndTheGroundEndsTheGame()
     {
         Open(9);
         Assert.True(GameObject.Find("Tutorijal"));
@@ -262,7 +262,7 @@ public class MiniGamesBTests : GameTest
     // ---- Catch the Cake: the banana flies up from (0, -6); "MajmunDole" starts at x 0 walking left. ----
 
     [Fact]
-    public void Job24_CatchTheCakeAHitScoresAMissEndsAndTheEndScreenShowsScoreHighScoreAndCoins()
+    public void CatchTheCakeAHitScoresAMissEndsAndTheEndScreenShowsScoreHighScoreAndCoins()
     {
         Open(11);
         Do("touch 0 -3", "touch 0 -3", "wait 1");
@@ -334,7 +334,7 @@ public class MiniGamesBTests : GameTest
     }
 
     [Fact]
-    public void Job25_CatchTheCandyEndScreenShowsTheSavedScoreAndCoinsAndKeepsTheHighScore()
+    public void CatchTheCandyEndScreenShowsTheSavedScoreAndCoinsAndKeepsTheHighScore()
     {
         PlayerPrefs.SetInt("CurrentScoreCatch", 12);
         PlayerPrefs.SetInt("CurrentCoinsCatchCandy", 4);
