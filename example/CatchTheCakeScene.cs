@@ -8,7 +8,7 @@ public static partial class Scenes
     static partial void CatchTheCake()
     {
         Camera camera = Obj("Main Camera").AddComponent<Camera>();
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
 
         kontrolaZvukaMajmuni sounds = Add<kontrolaZvukaMajmuni>("Zvuci");
         sounds.Zvuci = new[] { Obj("PozadinskaMuzika", sounds.gameObject), Obj("KlikZvuk", sounds.gameObject) };

@@ -12,7 +12,7 @@ public static partial class Scenes
         AudioSource click = Add<AudioSource>("KlikZvuk");
         AudioSource music = Add<AudioSource>("PozadinskaMuzika");
         music.Play();
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
 
         KontrolaWatchOut kontrola = Add<KontrolaWatchOut>("Kontrola");
         kontrola.hudCamera = camera;
@@ -60,12 +60,12 @@ public static partial class Scenes
         kontrola.HUD = hud;
 
         GameObject pause = Obj("PauzaEkran", null, 0, 0, false);
-        MiniA.Pause(pause, click, hud, camera, loader);
+        MiniGameParts.Pause(pause, click, hud, camera, loader);
         pause.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
-        MiniA.PauseButtons(pause);
+        MiniGameParts.PauseButtons(pause);
         kontrola.PauzaEkran = pause;
 
-        MiniA.EndParts end = MiniA.EndScreen("KrajEkran", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
+        MiniGameParts.EndParts end = MiniGameParts.EndScreen("KrajEkran", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
         KrajIgriceClashOfPets kraj = end.Fill<KrajIgriceClashOfPets>(camera, click, loader);
         kraj.pozadinskiZvuk = music;
         kraj.KojaIgrica = 5;
@@ -93,7 +93,7 @@ public static partial class Scenes
 
         GameObject Offer(string name, GameObject next)
         {
-            DoubleCoinsScriptClash offer = MiniA.Offer(name, camera, click, loader, end.screen, next);
+            DoubleCoinsScriptClash offer = MiniGameParts.Offer(name, camera, click, loader, end.screen, next);
             offer.kontrola = kontrola;
             offer.gameObject.AddComponent<KontrolaPozadinskogZvuka>().pozadinskaMuz = music;
             return offer.gameObject;

@@ -8,7 +8,7 @@ public static partial class Scenes
     {
         Camera camera = Obj("Main Camera").AddComponent<Camera>();
         AudioSource click = Add<AudioSource>("KlikZvuk");
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
         UIEvents events = Add<UIEvents>("UIEvents");
         GameObject topCanvas = Obj("TopCanvas");
 
@@ -28,10 +28,10 @@ public static partial class Scenes
         pauseScript.HUDCamera = camera;
         pauseScript.loader = loader;
         pauseScript.eventsSkripta = events;
-        MiniA.PauseButtons(pause);
+        MiniGameParts.PauseButtons(pause);
         Button("ResumeDugme1", pause, 6, 4);
 
-        MiniA.EndParts end = MiniA.EndScreen("KrajIgreDrawLines", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
+        MiniGameParts.EndParts end = MiniGameParts.EndScreen("KrajIgreDrawLines", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
         KrajIgriceDrawLines kraj = end.Fill<KrajIgriceDrawLines>(camera, click, loader);
         kraj.KojaIgrica = 4;
         kraj.topCanvas = topCanvas;

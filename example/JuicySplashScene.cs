@@ -8,16 +8,16 @@ public static partial class Scenes
     {
         Camera camera = Obj("Main Camera").AddComponent<Camera>();
         AudioSource click = Add<AudioSource>("KlikZvuk");
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
         Add<LevelManager>("LevelManager");
 
-        MiniA.EndParts end = MiniA.EndScreen("MenuFailed", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
+        MiniGameParts.EndParts end = MiniGameParts.EndScreen("MenuFailed", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
         KrajIgriceConnect kraj = end.Fill<KrajIgriceConnect>(camera, click, loader);
         kraj.KojaIgrica = 3;
     }
 
     // What the mini-game scenes share: the loader back to the main scene, the end screen layout, the sound button.
-    static class MiniA
+    static class MiniGameParts
     {
         public class EndParts
         {

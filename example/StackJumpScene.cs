@@ -8,7 +8,7 @@ public static partial class Scenes
     {
         Camera camera = Obj("Main Camera").AddComponent<Camera>();
         AudioSource click = Add<AudioSource>("KlikZvuk");
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
         KontrolaBlokova holder = Add<KontrolaBlokova>("StackJumpHolder");
 
         testPozadina background = Add<testPozadina>("Pozadina");
@@ -43,16 +43,16 @@ public static partial class Scenes
         pauseScript.KlikZvuk = click;
         pauseScript.loader = loader;
         pauseScript.HudCamera = camera;
-        MiniA.PauseButtons(pause);
+        MiniGameParts.PauseButtons(pause);
         Button("ResumeDugme1", pause, 6, 4);
         string[] promo = { "emmaDugme", "mashaDugme", "oscarDugme", "ladyDogDugme" };
         for (int i = 0; i < promo.Length; i++) Button(promo[i], pause, -6 + 2 * i, 2);
 
-        MiniA.EndParts end = MiniA.EndScreen("KrajIgreStackJump", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
+        MiniGameParts.EndParts end = MiniGameParts.EndScreen("KrajIgreStackJump", "nativeAdDugme", "adchoiceDugme", "DoubleCoinsDugme");
         KrajIgriceStackJump kraj = end.Fill<KrajIgriceStackJump>(camera, click, loader);
         kraj.KojaIgrica = 0;
 
-        GameObject doubleCoins = MiniA.Offer("DoubleCoinsStackJump", camera, click, loader, end.screen, end.screen).gameObject;
+        GameObject doubleCoins = MiniGameParts.Offer("DoubleCoinsStackJump", camera, click, loader, end.screen, end.screen).gameObject;
 
         holder.HudCamera = camera;
         holder.blokPrefab = block;

@@ -8,7 +8,7 @@ public static partial class Scenes
     {
         Camera camera = Obj("Main Camera").AddComponent<Camera>();
         AudioSource click = Add<AudioSource>("KlikZvuk");
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
 
         GameObject hud = Obj("HUD");
         Label("scoreTXT", hud);
@@ -24,17 +24,17 @@ public static partial class Scenes
 
         // Made before the holder, so the holder is still there when the pause screen goes with the scene.
         GameObject pause = Obj("PauseTapTheColor", null, 0, 0, false);
-        PauseScript pauseScript = MiniA.Pause(pause, click, hud, camera, loader);
+        PauseScript pauseScript = MiniGameParts.Pause(pause, click, hud, camera, loader);
         pauseScript.mraz = pause.AddComponent<AudioSource>();
         pauseScript.sveMaster = Obj("SveMaster", pause);
         pauseScript.sveMasterTut = Obj("SveMasterTut", pause, 0, 0, false);
-        MiniA.PauseButtons(pauseScript.sveMaster);
+        MiniGameParts.PauseButtons(pauseScript.sveMaster);
         Button("HowToDugme", pauseScript.sveMaster, 4, 4);
         Button("ResumeDugme1", pauseScript.sveMasterTut, 6, 4);
 
         TapTheColorKontroler holder = Add<TapTheColorKontroler>("HolderTapTheColor");
 
-        MiniA.EndParts end = MiniA.EndScreen("KrajIgreTapTheColor", "NativeInstallDugme", "AdSenceDugme", "DoubleCoinsDugme");
+        MiniGameParts.EndParts end = MiniGameParts.EndScreen("KrajIgreTapTheColor", "NativeInstallDugme", "AdSenceDugme", "DoubleCoinsDugme");
         KrajIgrice kraj = end.Fill<KrajIgrice>(camera, click, loader);
         kraj.KojaIgrica = 2;
         kraj.tapController = holder;

@@ -10,7 +10,7 @@ public static partial class Scenes
         GameObject holderObject = Obj("TowerHolder");
         Camera camera = Obj("Main Camera", holderObject).AddComponent<Camera>();
         AudioSource click = Add<AudioSource>("KlikZvuk");
-        GameObject loader = MiniA.Loader();
+        GameObject loader = MiniGameParts.Loader();
         TowerHolder holder = holderObject.AddComponent<TowerHolder>();
         holder.HudCamera = camera;
         holder.lerpTime = 2;
@@ -46,16 +46,16 @@ public static partial class Scenes
         holder.redjanjeZgradaZvuci = new[] { Add<AudioSource>("RedjanjeZvuk0"), Add<AudioSource>("RedjanjeZvuk1"), Add<AudioSource>("RedjanjeZvuk2") };
 
         GameObject pause = Obj("PauseTower", null, 0, 0, false);
-        PauseScript pauseScript = MiniA.Pause(pause, click, hud, camera, loader);
+        PauseScript pauseScript = MiniGameParts.Pause(pause, click, hud, camera, loader);
         pauseScript.mraz = pause.AddComponent<AudioSource>();
-        MiniA.PauseButtons(pause);
+        MiniGameParts.PauseButtons(pause);
         holder.pausaObjekat = pause;
 
-        MiniA.EndParts end = MiniA.EndScreen("KrajIgreTower", "NativeInstallDugme", "AdSenceDugme", "DoubleCoinsDugme");
+        MiniGameParts.EndParts end = MiniGameParts.EndScreen("KrajIgreTower", "NativeInstallDugme", "AdSenceDugme", "DoubleCoinsDugme");
         end.Fill<KrajIgrice>(camera, click, loader);
         holder.krajIgreObjekat = end.screen;
 
-        holder.doubleCoinsObjekat = MiniA.Offer("DoubleCoinsTower", camera, click, loader, end.screen, end.screen).gameObject;
+        holder.doubleCoinsObjekat = MiniGameParts.Offer("DoubleCoinsTower", camera, click, loader, end.screen, end.screen).gameObject;
 
         // A block prefab: a dynamic body, its box, its mesh (same mesh = same size for the perfect-drop bonus).
         GameObject Block(string name, float height)
