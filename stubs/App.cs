@@ -14,17 +14,17 @@ namespace UnityEngine
 
     public static class Application
     {
-        internal static string dataPath;
+        internal static string persistentFolder;
 
         // A folder in the user's home unless the host set another.
         public static string persistentDataPath
         {
             get
             {
-                if (dataPath == null)
-                    dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config", "unity3d", "UnityStandIn");
-                Directory.CreateDirectory(dataPath);
-                return dataPath;
+                if (persistentFolder == null)
+                    persistentFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config", "unity3d", "UnityStandIn");
+                Directory.CreateDirectory(persistentFolder);
+                return persistentFolder;
             }
         }
 

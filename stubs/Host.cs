@@ -12,7 +12,7 @@ namespace UnityEngine
 
         public static void SetPersistentDataPath(string path)
         {
-            Application.dataPath = path;
+            Application.persistentFolder = path;
             PlayerPrefs.Forget();
         }
 
