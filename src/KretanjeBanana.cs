@@ -30,8 +30,8 @@ public class KretanjeBanana : MonoBehaviour {
 	// Update is called once per frame
 	void FixedUpdate () {	
 		if(kreni){
-			transform.Translate(Vector3.right * Speed  * Mathf.Cos(0.017453292f * ugao) * Time.deltaTime);
-			transform.Translate(Vector3.up * Speed  * Mathf.Sin(0.017453292f * ugao) * Time.deltaTime);
+			transform.Translate(Vector3.right * Speed  * Mathf.Cos(Mathf.Deg2Rad * ugao) * Time.deltaTime);
+			transform.Translate(Vector3.up * Speed  * Mathf.Sin(Mathf.Deg2Rad * ugao) * Time.deltaTime);
 		}
 	}
 	

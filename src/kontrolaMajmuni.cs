@@ -63,7 +63,7 @@ public class kontrolaMajmuni : MonoBehaviour {
 			aktivnoSmanjivanje = true;
 			tip = 2;
 		}
-		metak = Instantiate(metci[tip], pozicijaMetka.position, Quaternion.identity) as GameObject;
+		metak = Instantiate(metci[tip], pozicijaMetka.position, Quaternion.identity);
 	}
 
 	public void PogodjenMajmun(string arg){

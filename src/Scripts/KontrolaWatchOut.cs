@@ -297,7 +297,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 
 		yield return new WaitForSeconds (0.7f);
 
-		GameObject zvez = (GameObject) Instantiate(zvezdice);
+		GameObject zvez = Instantiate(zvezdice);
 		zvez.transform.position = novcic.transform.GetChild (0).transform.position;
 
 		novcic.SetActive(false);

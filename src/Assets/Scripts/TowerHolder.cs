@@ -101,7 +101,7 @@ public class TowerHolder : MonoBehaviour {
 			}
 			else if(!pauseGame && !gameOver && !blokirajPustanje){
 				finalObjekat = ReturnBlockSize();
-				GameObject blokZgrade = Instantiate (finalObjekat, Crane.position,Quaternion.identity,Container) as GameObject;
+				GameObject blokZgrade = Instantiate (finalObjekat, Crane.position,Quaternion.identity,Container);
 				blokZgrade.transform.localEulerAngles = new Vector3(180,0,180);
 				blokZgrade.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Static;
 				blokZgrade.GetComponent<Rigidbody2D> ().bodyType = RigidbodyType2D.Dynamic;

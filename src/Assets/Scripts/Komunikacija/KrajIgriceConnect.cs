@@ -90,7 +90,7 @@ public class KrajIgriceConnect : MonoBehaviour
 			panelTransform.offsetMin = new Vector2(panelTransform.offsetMin.x,653.8f);
 		}
 
-		brojKoina.text = "+ " + ((LevelManager)LevelManager.THIS).CoinsWon.ToString ();
+		brojKoina.text = "+ " + LevelManager.THIS.CoinsWon.ToString ();
 		score.text = LevelManager.GlobalScore.ToString();
 		if(PlayerPrefs.GetInt("ConnectHighScore",0) < LevelManager.GlobalScore)
 		{
@@ -274,7 +274,7 @@ public class KrajIgriceConnect : MonoBehaviour
 
 	public void OdgledaoVideoConncet()
 	{
-		int koini = ((LevelManager)LevelManager.THIS).CoinsWon;
+		int koini = LevelManager.THIS.CoinsWon;
 		PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + koini);
 		brojKoina.text = "+ " + (koini * 2).ToString ();
 	}

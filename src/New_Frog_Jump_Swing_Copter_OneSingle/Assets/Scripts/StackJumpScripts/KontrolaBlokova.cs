@@ -77,7 +77,7 @@ public class KontrolaBlokova : MonoBehaviour {
 	}
 
 	void PosaljiBlok(){
-		GameObject blok = Instantiate (blokPrefab) as GameObject;
+		GameObject blok = Instantiate (blokPrefab);
 		blok.GetComponent<PodesiGrafikuZaBrod> ().PodesiGrafikuBroda ();
 		blok.GetComponent<KretanjeBlokova> ().SetUpPoz (saLeva, pocetnaPozicija, visinaSledeceg);
 		blok.GetComponent<KretanjeBlokova> ().SetSpeed (brzina);
