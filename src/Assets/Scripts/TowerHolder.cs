@@ -271,8 +271,8 @@ public class TowerHolder : MonoBehaviour {
 
 		ProveriZaPinPointEfekat (prethodni, poslednji);
 		if (counter > 1) {
-			int counter = Container.childCount - 2;
-			Container.GetChild (counter).gameObject.name = Container.GetChild (counter).gameObject.name + "staro";
+			int pretposlednji = Container.childCount - 2;
+			Container.GetChild (pretposlednji).gameObject.name = Container.GetChild (pretposlednji).gameObject.name + "staro";
 		}
 
 			

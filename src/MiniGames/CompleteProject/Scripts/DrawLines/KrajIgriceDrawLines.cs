@@ -36,14 +36,14 @@ public class KrajIgriceDrawLines : MonoBehaviour
         titleTXT.text = Constants.adtitleMiniGames;
         callToActionTXT.text = Constants.adCalltoActionMiniGames;
         descriptionTXT.text = Constants.adDescriptionMiniGames;
-        byte[] ikonica;
+        byte[] slika;
         string putanjaDoLogoa = Constants.putanjaDoLogoaMiniGames;
         if (File.Exists(putanjaDoLogoa))
         {
-            ikonica = File.ReadAllBytes(putanjaDoLogoa);
+            slika = File.ReadAllBytes(putanjaDoLogoa);
             Texture2D texture = new Texture2D(128, 128);
-            texture.LoadImage(ikonica);
-            this.ikonica.sprite = Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            texture.LoadImage(slika);
+            ikonica.sprite = Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         }
         nativeAdCeo.SetActive(true);
     }
@@ -344,11 +344,11 @@ public class KrajIgriceDrawLines : MonoBehaviour
     }
     string RaycastFunct(Vector3 tach)
     {
-        RaycastHit ray;
-        Ray raycast = smashCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(raycast, out ray, 30))
+        RaycastHit hit;
+        Ray ray = smashCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30))
         {
-            return ray.transform.name;
+            return hit.transform.name;
         }
         else
         {

@@ -164,11 +164,11 @@ public class PauseDrawLines : MonoBehaviour
     }
     string RaycastFunct(Vector3 tach)
     {
-        RaycastHit ray;
-        Ray raycast = HUDCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(raycast, out ray, 30))
+        RaycastHit hit;
+        Ray ray = HUDCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30))
         {
-            return ray.transform.name;
+            return hit.transform.name;
         }
         else
         {

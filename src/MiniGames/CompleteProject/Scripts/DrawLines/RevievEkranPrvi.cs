@@ -122,11 +122,11 @@ public class RevievEkranPrvi : MonoBehaviour
     }
     string RaycastFunct2DCamera(Vector3 tach)
     {
-        RaycastHit ray;
-        Ray raycast = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-        if (Physics.Raycast(raycast, out ray, 30))
+        RaycastHit hit;
+        Ray ray = HudCamera.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+        if (Physics.Raycast(ray, out hit, 30))
         {
-            return ray.transform.name;
+            return hit.transform.name;
         }
         else
         {

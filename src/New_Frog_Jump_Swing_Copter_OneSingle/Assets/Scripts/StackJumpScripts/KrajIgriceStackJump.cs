@@ -213,11 +213,11 @@ public class KrajIgriceStackJump : MonoBehaviour {
 
 			if(rez != "")
 			{
-				string pom = RaycastFunct (Input.mousePosition);
+				string rez2 = RaycastFunct (Input.mousePosition);
 
-				if(rez == pom)
+				if(rez == rez2)
 				{
-					if (pom == "LeaderboardDugme")
+					if (rez2 == "LeaderboardDugme")
 					{
 						KlikZvuk.Play();
 
@@ -225,7 +225,7 @@ public class KrajIgriceStackJump : MonoBehaviour {
 							GameObject.Find ("Komunikacija").GetComponent<Komunikacija>().OtvoriLeaderBoard (KojaIgrica);
 						}
 					}
-					else if(pom == "RestartDugme")
+					else if(rez2 == "RestartDugme")
 					{
 						PustiReklame();
 						Debug.Log ("Klik na restart");
@@ -233,7 +233,7 @@ public class KrajIgriceStackJump : MonoBehaviour {
 						KlikZvuk.Play();
 						Application.LoadLevel (Application.loadedLevel);
 					}
-					else if(pom == "QuitDugme")
+					else if(rez2 == "QuitDugme")
 					{
 						PustiReklame();
 						Debug.Log ("Klik na restart");
@@ -241,35 +241,35 @@ public class KrajIgriceStackJump : MonoBehaviour {
 						KlikZvuk.Play();
 						Application.LoadLevel (Application.loadedLevel);
 					}
-					else if(pom == "ReturnToMenuButton"){
+					else if(rez2 == "ReturnToMenuButton"){
 						PustiReklame();
 						KlikZvuk.Play();
 						loader.SetActive(true);
 					}
-					else if(pom == "DoubleCoinsDugme"){
+					else if(rez2 == "DoubleCoinsDugme"){
 						
 						KlikZvuk.Play();
 						if (GameObject.Find ("Komunikacija") != null) {
 							GameObject.Find ("Komunikacija").SendMessage("InAppKupovina","DoubleCoins");
 						}
 					}
-					else if (pom == "emmaDugme")
+					else if (rez2 == "emmaDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.mycatemma.virtualpet");
 					}
-					else if (pom == "oscarDugme")
+					else if (rez2 == "oscarDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.oscarthecat.myvirtualpet");
 					}
-					else if (pom == "mashaDugme")
+					else if (rez2 == "mashaDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.mashathedog.myvirtualpet");
 					}
-					else if (pom == "ladyDogDugme")
+					else if (rez2 == "ladyDogDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.mytalkingladydog.virtualpet");
 					}
-					else if(pom == "nativeAdDugme")
+					else if(rez2 == "nativeAdDugme")
 					{
 						SkloniNativeAdStackJump();
 						if (GameObject.Find ("Komunikacija") != null)
@@ -277,7 +277,7 @@ public class KrajIgriceStackJump : MonoBehaviour {
 							GameObject.Find ("Komunikacija").GetComponent<Komunikacija>().OtvoriNativeAdMiniGames ();
 						}
 					}
-					else if(pom == "adchoiceDugme")
+					else if(rez2 == "adchoiceDugme")
 					{
 						Application.OpenURL (Constants.adAdChoiceUrlMiniGames);
 					}

@@ -66,33 +66,33 @@ public class PauseScriptStackJump : MonoBehaviour {
 
 			if(rez != "")
 			{
-				string pom = RaycastFunct (Input.mousePosition);
+				string rez2 = RaycastFunct (Input.mousePosition);
 
-				if(rez == pom)
+				if(rez == rez2)
 				{
-					if (pom == "RestartDugme")
+					if (rez2 == "RestartDugme")
 					{
 						KlikZvuk.Play();
 						Time.timeScale = 1;
 						Application.LoadLevel (Application.loadedLevel);
 					}
-					else if(pom == "ExitDugme")
+					else if(rez2 == "ExitDugme")
 					{
 						KlikZvuk.Play();
 						Time.timeScale = 1;
 						loader.SetActive(true);
 					}
-					else if(pom == "ResumeDugme"){
+					else if(rez2 == "ResumeDugme"){
 						KlikZvuk.Play();
 						Time.timeScale = 1;
 						KontrolaBlokova._instanca.PaliGasiPauzu(false);
 					}
-					else if(pom == "ResumeDugme1"){
+					else if(rez2 == "ResumeDugme1"){
 						KlikZvuk.Play();
 						Time.timeScale = 1;
 						KontrolaBlokova._instanca.PaliGasiPauzu(false);
 					}
-					else if(pom == "SoundOnOffDugme"){
+					else if(rez2 == "SoundOnOffDugme"){
 
 						if(MiniGamesSoundButton.soundButtonInstance != null && MiniGamesSoundButton.soundButtonInstance.GetComponent<MiniGamesSoundButton>() != null)
 						{
@@ -102,19 +102,19 @@ public class PauseScriptStackJump : MonoBehaviour {
 
 						KlikZvuk.Play();
 					}
-					else if (pom == "emmaDugme")
+					else if (rez2 == "emmaDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.mycatemma.virtualpet");
 					}
-					else if (pom == "oscarDugme")
+					else if (rez2 == "oscarDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.oscarthecat.myvirtualpet");
 					}
-					else if (pom == "mashaDugme")
+					else if (rez2 == "mashaDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.mashathedog.myvirtualpet");
 					}
-					else if (pom == "ladyDogDugme")
+					else if (rez2 == "ladyDogDugme")
 					{
 						Application.OpenURL ("https://play.google.com/store/apps/details?id=com.mytalkingladydog.virtualpet");
 					}

@@ -71,14 +71,14 @@ public class ReviveEkranTapTheColor : MonoBehaviour {
 
 		} else if (Input.GetMouseButtonUp (0)) {
 
-			string pom = RaycastFunct2DCamera (Input.mousePosition);
+			string rez2 = RaycastFunct2DCamera (Input.mousePosition);
 
 			if (rez2dKamera.Contains ("Dugme")) {
 				AnimacijaDugmeta (rez2dKamera, 1);
 			}
 
-			if (rez2dKamera == pom) {
-				KlikNa2DObjekat (pom);
+			if (rez2dKamera == rez2) {
+				KlikNa2DObjekat (rez2);
 			} 
 		}
 		
