@@ -450,18 +450,15 @@ public class MiniGamesScreenController : MonoBehaviour
 
     void OpenExternalGame(string arg, string linkIOS, string DirectLink)
     {
-        string pom = string.Empty;
-
-        pom = arg;
         if (GameObject.Find("Komunikacija") != null)
         {
-            if (CheckExternalApps._instance.IsAppInstalled(pom))
+            if (CheckExternalApps._instance.IsAppInstalled(arg))
             {
                 GameObject.Find("Komunikacija").GetComponent<Komunikacija>().OpenExtern(arg);
             }
             else
             {
-                Application.OpenURL("https://play.google.com/store/apps/details?id=" + pom.ToString());
+                Application.OpenURL("https://play.google.com/store/apps/details?id=" + arg);
             }
         }
         if (GameObject.Find("Komunikacija") != null)

@@ -359,8 +359,7 @@ public class Komunikacija : MonoBehaviour {
 
 
         int number = PlayerPrefs.GetInt("Sesija", 0); //Brojac Sesija
-        int brojac = number;
-        brojac = number + 1;
+        int brojac = number + 1;
         PlayerPrefs.SetInt("Sesija", brojac);
 
 
