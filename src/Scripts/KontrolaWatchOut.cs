@@ -49,7 +49,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 	public Transform Levo;
 	public Transform Desno;
 
-	// Delovi ivotinje
+	// Delovi zivotinje
 	public GameObject[] Delovi;
 
 	// Kraj ekran
